@@ -1,0 +1,1772 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+[Serializable]
+public partial class GameManager2 : MonoBehaviour
+{
+	public GameObject eentje;
+
+	public GameObject eentje_achtergrond;
+
+	public tk2dTextMesh puzzelnummerlabel;
+
+	public tk2dTextMesh eindbovenlabel;
+
+	public tk2dTextMesh eindonderlabel;
+
+	public tk2dTextMesh aantalhintslabel;
+
+	public GameObject ster1;
+
+	public GameObject ster2;
+
+	public GameObject ster3;
+
+	public GameObject balkonder;
+
+	public GameObject balkboven;
+
+	public GameObject knoppen;
+
+	public GameObject knophome;
+
+	public GameObject knoplinks;
+
+	public GameObject knophint;
+
+	public GameObject knoprechts;
+
+	public GameObject knopreload;
+
+	public GameObject knophintsfacebook;
+
+	public GameObject ratingbordje;
+
+	public GameObject plaat;
+
+	public GameObject bordjerecord;
+
+	public GameObject bordjehints;
+
+	public GameObject vinger;
+
+	public GameObject lampje;
+
+	public AudioClip knopgeluid;
+
+	public AudioClip homeknopgeluid;
+
+	public AudioClip touchgeluid;
+
+	public AudioClip joingeluid;
+
+	public AudioClip wingeluid;
+
+	public AudioClip halfopgelostgeluid;
+
+	private GameObject clone;
+
+	private int index;
+
+	private string puzzelstring;
+
+	private int[] puzzel = new int[256];
+
+	private int[] puzzel_oplossing = new int[256];
+
+	private string[] kleurtabel = new string[16];
+
+	private Color[] colortabel = new Color[16];
+
+	private int[] puzzeltabel = new int[36];
+
+	private int kleurteller;
+
+	private int connected;
+
+	private bool[] connectedlist = new bool[16];
+
+	private int minimummoves;
+
+	private int aantalmoves;
+
+	private Ray ray;
+
+	private RaycastHit hit;
+
+	private Vector3 mousepos;
+
+	private Vector3 newmousepos;
+
+	private Color blokkleur;
+
+	private float alpha = 0.5f;
+
+	private int sprite_id;
+
+	private Blokjescript blokjescript;
+
+	private tk2dSprite spritescript;
+
+	private bool touch;
+
+	private bool pathgetekend;
+
+	private int nummer;
+
+	private int xstart;
+
+	private int ystart;
+
+	private int xmap;
+
+	private int ymap;
+
+	private int targetxmap;
+
+	private int targetymap;
+
+	private int teller;
+
+	private int pteller;
+
+	private bool stop;
+
+	private bool knoptouch;
+
+	private Transform knop;
+
+	private Vector3 scale;
+
+	private bool leftapp;
+
+	private bool interstitialloaded;
+
+	private bool interstitialshowed;
+
+	private float speeltijd;
+
+	private int aantalhints;
+
+	private int maxtijd = 90;
+
+
+	public virtual void Start()
+	{
+		kleurtabel[0] = "transparent blue";
+		kleurtabel[1] = "yellow";
+		kleurtabel[1] = "startpunt";
+		kleurtabel[2] = "bright green";
+		kleurtabel[3] = "transparent red";
+		kleurtabel[4] = "magenta";
+		kleurtabel[5] = "dark purple";
+		kleurtabel[6] = "pearl dark grey";
+		kleurtabel[7] = "dark flesh";
+		kleurtabel[8] = "transparent bright bluish violet";
+		kleurtabel[9] = "olive green";
+		kleurtabel[10] = "dark blue";
+		kleurtabel[11] = "pearl light grey";
+		kleurtabel[12] = "reddish brown";
+		kleurtabel[13] = "very light grey";
+		kleurtabel[14] = "sand blue";
+		kleurtabel[15] = "light flesh";
+		colortabel[0] = new Color(0f, 0f, 1f, 1f);
+		colortabel[1] = new Color(1f, 1f, 0f, 1f);
+		colortabel[1] = new Color(1f, 1f, 1f, 1f);
+		colortabel[2] = new Color(0f, 1f, 0f, 1f);
+		colortabel[2] = new Color(0f, 0.8f, 0.22f, 1f);
+		colortabel[3] = new Color(1f, 0f, 0f, 1f);
+		colortabel[3] = new Color(1f, 1f, 0f, 1f);
+		colortabel[4] = new Color(1f, 0f, 1f, 1f);
+		colortabel[5] = new Color(0f, 0f, 1f, 1f);
+		colortabel[0] = new Color(0.43f, 0.92f, 1f, 1f);
+		colortabel[1] = new Color(1f, 1f, 0f, 1f);
+		colortabel[2] = new Color(0.03f, 0.78f, 0.22f, 1f);
+		colortabel[3] = new Color(1f, 0.24f, 0.24f, 1f);
+		colortabel[4] = new Color(0.81f, 0.03f, 0.58f, 1f);
+		colortabel[5] = new Color(0.25f, 0.14f, 0.64f, 1f);
+		colortabel[6] = new Color(0.39f, 0.34f, 0.34f, 1f);
+		colortabel[7] = new Color(0.88f, 0.66f, 0.46f, 1f);
+		colortabel[8] = new Color(0.81f, 0.78f, 1f, 1f);
+		colortabel[9] = new Color(0.46f, 0.57f, 0.27f, 1f);
+		colortabel[10] = new Color(0.03f, 0.22f, 0.36f, 1f);
+		colortabel[11] = new Color(0.42f, 0.82f, 0.8f, 1f);
+		colortabel[12] = new Color(0.47f, 0.17f, 0.09f, 1f);
+		colortabel[13] = new Color(1f, 1f, 1f, 1f);
+		colortabel[14] = new Color(0.5f, 0.61f, 0.75f, 1f);
+		colortabel[15] = new Color(1f, 1f, 0.73f, 1f);
+		colortabel[0] = new Color(0f, 0f, 1f, 1f);
+		colortabel[0] = new Color(0.03f, 0.47f, 0.89f, 1f);
+		colortabel[1] = new Color(1f, 1f, 0f, 1f);
+		colortabel[1] = new Color(1f, 1f, 1f, 1f);
+		colortabel[1] = new Color(1f, 0.24f, 0.24f, 1f);
+		colortabel[1] = new Color(1f, 1f, 0.73f, 1f);
+		colortabel[1] = new Color(1f, 0.62f, 0.1f, 1f);
+		colortabel[1] = new Color(1f, 0.82f, 0.35f, 1f);
+		colortabel[1] = new Color(1f, 0.65f, 0f, 1f);
+		colortabel[2] = new Color(0f, 1f, 0f, 1f);
+		colortabel[2] = new Color(0.03f, 0.78f, 0.22f, 1f);
+		colortabel[3] = new Color(1f, 0f, 0f, 1f);
+		colortabel[3] = new Color(1f, 1f, 0f, 1f);
+		colortabel[4] = new Color(1f, 0f, 1f, 1f);
+		colortabel[7] = new Color(0.43f, 0.92f, 1f, 1f);
+		colortabel[5] = new Color(1f, 0.24f, 0.24f, 1f);
+		colortabel[7] = new Color(0.43f, 0.92f, 1f, 1f);
+		colortabel[6] = new Color(1f, 1f, 1f, 1f);
+		colortabel[12] = new Color(0.88f, 0.66f, 0.46f, 1f);
+		colortabel[14] = new Color(0.39f, 0.34f, 0.34f, 1f);
+		colortabel[13] = new Color(0.25f, 0.14f, 0.64f, 1f);
+		colortabel[10] = new Color(1f, 1f, 0.73f, 1f);
+		colortabel[15] = new Color(0.47f, 0.17f, 0.09f, 1f);
+		Globals.aantalpuzzelsgespeeld = PlayerPrefs.GetInt("aantalpuzzelsgespeeld", 1);
+		speeltijd = PlayerPrefs.GetFloat("speeltijd");
+		aantalhints = PlayerPrefs.GetInt("aantalhints");
+		if (aantalhints > 0)
+		{
+			aantalhintslabel.gameObject.active = true;
+			aantalhintslabel.text = aantalhints.ToString();
+			aantalhintslabel.Commit();
+			lampje.SetActive(false);
+		}
+		else
+		{
+			aantalhintslabel.gameObject.active = false;
+			lampje.SetActive(true);
+		}
+		if (Globals.lockedpack)
+		{
+			tk2dSprite tk2dSprite = (tk2dSprite)knoplinks.GetComponent("tk2dSprite");
+			tk2dSprite.color = new Color(0.7f, 0.7f, 0.7f, 1f);
+			tk2dSprite tk2dSprite2 = (tk2dSprite)knoprechts.GetComponent("tk2dSprite");
+			tk2dSprite2.color = new Color(0.7f, 0.7f, 0.7f, 1f);
+			knoprechts.collider.enabled = false;
+			knoplinks.collider.enabled = false;
+		}
+		Debug.Log("speeltijd " + speeltijd);
+		Globals.LoadRecords();
+		int num = 0;
+		for (num = 0; num < 36; num++)
+		{
+			puzzeltabel[num] = num;
+		}
+		for (num = 0; num < 36; num++)
+		{
+			Debug.Log(puzzeltabel[num]);
+		}
+		TextAsset textAsset = (TextAsset)Resources.Load(Globals.pack, typeof(TextAsset));
+		puzzelstring = textAsset.text;
+		TekenLevel1keer();
+		TekenPuzzel();
+	}
+
+	public virtual void Update()
+	{
+		ray = default(Ray);
+		Vector3 vector = default(Vector3);
+		if (Input.GetMouseButtonDown(0))
+		{
+			ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+			vector = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+			if (Physics.SphereCast(ray, 0.15f, out hit, 20f))
+			{
+				if (hit.collider.gameObject.layer == 8)
+				{
+					touch = true;
+					MouseDown(hit.transform.position);
+				}
+				else
+				{
+					audio.PlayOneShot(homeknopgeluid);
+					scale = hit.collider.transform.localScale;
+					hit.collider.transform.localScale = hit.collider.transform.localScale * 1.2f;
+					knoptouch = true;
+					if (hit.collider.gameObject.name == "Plaat")
+					{
+						knoptouch = false;
+						Globals.puzzelnummer++;
+						if (Globals.puzzelnummer > Globals.aantalpuzzels - 1)
+						{
+							Globals.puzzelnummer = 0;
+						}
+						if (!(Time.timeSinceLevelLoad <= (float)maxtijd) && Globals.puzzelopgelost)
+						{
+							AdmobAd.Instance().ShowInterstitialAd();
+							interstitialloaded = false;
+							bordjerecord.SetActive(false);
+							maxtijd = (int)(Time.timeSinceLevelLoad + 50f);
+						}
+						else
+						{
+							bordjerecord.SetActive(false);
+							TekenPuzzel();
+						}
+						TekenPuzzel();
+					}
+				}
+			}
+		}
+		if (Input.GetMouseButton(0))
+		{
+			ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+			vector = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+			if (touch)
+			{
+				MouseDrag(vector);
+			}
+		}
+		if (Input.GetMouseButtonUp(0))
+		{
+			ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+			vector = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+			if (knoptouch)
+			{
+				hit.collider.transform.localScale = scale;
+				if (hit.collider.gameObject.name == "home")
+				{
+					Application.LoadLevel("Scene3b2");
+				}
+				if (hit.collider.gameObject.name == "links")
+				{
+					Globals.puzzelnummer--;
+					if (Globals.puzzelnummer < 0)
+					{
+						Globals.puzzelnummer++;
+					}
+					Globals.scherm = Globals.puzzelnummer / 36;
+					TekenPuzzel();
+				}
+				if (hit.collider.gameObject.name == "rechts")
+				{
+					if (vinger.active)
+					{
+						vinger.SetActive(false);
+					}
+					Globals.puzzelnummer++;
+					if (Globals.puzzelnummer > Globals.aantalpuzzels - 1)
+					{
+						Globals.puzzelnummer--;
+					}
+					Globals.scherm = Globals.puzzelnummer / 36;
+					TekenPuzzel();
+				}
+				if (hit.collider.gameObject.name == "reload")
+				{
+					TekenPuzzel();
+				}
+				if (hit.collider.gameObject.name == "hint")
+				{
+					if (aantalhints == -99999)
+					{
+						bordjehints.SetActive(true);
+						if (PlayerPrefs.HasKey("didlikefacebook"))
+						{
+							knophintsfacebook.SetActive(false);
+						}
+					}
+					else
+					{
+						GeefHint2();
+					}
+				}
+				if (hit.collider.gameObject.name == "knophints5")
+				{
+					SmartIAP.Instance().Purchase("test");
+				}
+				if (hit.collider.gameObject.name == "knophints20")
+				{
+					SmartIAP.Instance().Purchase("test2");
+				}
+				if (hit.collider.gameObject.name == "knophints40")
+				{
+					SmartIAP.Instance().Purchase("test3");
+				}
+				if (hit.collider.gameObject.name == "knophintsfacebook")
+				{
+					PlayerPrefs.SetInt("didlikefacebook", 1);
+					StartCoroutine(OpenFacebookPage());
+				}
+				if (hit.collider.gameObject.name == "close")
+				{
+					bordjehints.SetActive(false);
+				}
+				if (hit.collider.gameObject.name == "noknop")
+				{
+					PlayerPrefs.SetInt("didrate", 1);
+					ratingbordje.SetActive(false);
+				}
+				if (hit.collider.gameObject.name == "laterknop")
+				{
+					ratingbordje.SetActive(false);
+				}
+				if (hit.collider.gameObject.name == "rateknop")
+				{
+					PlayerPrefs.SetInt("didrate", 1);
+					ratingbordje.SetActive(false);
+					Application.OpenURL("https://play.google.com/store/apps/details?id=com.galmeren.games.puzzle.connect.pipes");
+				}
+			}
+			touch = false;
+			knoptouch = false;
+		}
+		if (Input.GetKey(KeyCode.Escape))
+		{
+			Application.LoadLevel("Scene3b2");
+		}
+	}
+
+	public virtual void MouseDown(Vector3 pos)
+	{
+		Debug.Log("hoi hoi");
+		xmap = (int)Mathf.Round(pos.x / (float)Globals.blokjew + (float)Globals.mapbreedte / 2f - (float)(Globals.blokjew / 2));
+		ymap = (int)Mathf.Round(0f - pos.y / (float)Globals.blokjew + (float)Globals.mapbreedte / 2f - (float)(Globals.blokjew / 2));
+		pathgetekend = false;
+		if (xmap >= 0 && ymap >= 0 && xmap < Globals.mapbreedte && ymap < Globals.mapbreedte)
+		{
+			blokjescript = Globals.scriptsmap[ymap * Globals.mapbreedte + xmap];
+			spritescript = Globals.spritesmap[ymap * Globals.mapbreedte + xmap];
+		}
+		nummer = blokjescript.nummer;
+		blokkleur = spritescript.color;
+		sprite_id = spritescript.spriteId;
+		teller = blokjescript.id;
+		if (blokjescript.nummer > 0)
+		{
+			audio.PlayOneShot(touchgeluid);
+			connectedlist[blokjescript.nummer - 1] = false;
+			touch = true;
+		}
+		Globals.SetArrays(nummer);
+		int num = default(int);
+		if (!blokjescript.startblokje && blokjescript.id + 1 < Globals.spriteslist.Count)
+		{
+			num = blokjescript.id + 1;
+			while (num < Globals.spriteslist.Count)
+			{
+				if (!Globals.scriptslist[num].startblokje)
+				{
+					Globals.scriptslist[num].nummer = 0;
+					Globals.scriptslist[num].gameObject.collider.enabled = false;
+					Globals.scriptslist[num].SetBlokjeLeeg();
+				}
+				if (Globals.scriptslist[num].startblokje)
+				{
+					Globals.spriteslist[num].SetSprite("startpunt");
+				}
+				num++;
+			}
+			while (Globals.spriteslist.Count > blokjescript.id + 1)
+			{
+				Globals.spriteslist.RemoveAt(Globals.spriteslist.Count - 1);
+				Globals.scriptslist.RemoveAt(Globals.scriptslist.Count - 1);
+			}
+			teller = blokjescript.id;
+		}
+		if (blokjescript.startblokje)
+		{
+			num = 0;
+			while (num < Globals.spriteslist.Count)
+			{
+				if (!Globals.scriptslist[num].startblokje)
+				{
+					Globals.scriptslist[num].nummer = 0;
+					Globals.scriptslist[num].gameObject.collider.enabled = false;
+					Globals.scriptslist[num].SetBlokjeLeeg();
+				}
+				if (Globals.scriptslist[num].startblokje)
+				{
+					Globals.spriteslist[num].SetSprite("startpunt");
+				}
+				num++;
+			}
+			teller = 0;
+			Globals.spriteslist.Clear();
+			Globals.scriptslist.Clear();
+			xstart = xmap;
+			ystart = ymap;
+			Globals.spriteslist.Add(spritescript);
+			Globals.scriptslist.Add(blokjescript);
+		}
+	}
+
+	public virtual void MouseDrag(Vector3 pos)
+	{
+		int num = default(int);
+		newmousepos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+		targetxmap = (int)Mathf.Round(newmousepos.x / (float)Globals.blokjew + (float)Globals.mapbreedte / 2f - (float)(Globals.blokjew / 2));
+		targetymap = (int)Mathf.Round(0f - newmousepos.y / (float)Globals.blokjew + (float)Globals.mapbreedte / 2f - (float)(Globals.blokjew / 2));
+		if ((targetxmap != xmap || targetymap != ymap) && !pathgetekend)
+		{
+			stop = false;
+			float num2 = targetxmap - xmap;
+			float num3 = targetymap - ymap;
+			float num4 = ymap;
+			float num5 = xmap;
+			float num6 = default(float);
+			if (!(Mathf.Abs(num2) < Mathf.Abs(num3)))
+			{
+				num6 = num3 / num2;
+				if (!(num2 <= 0f))
+				{
+					num = 0;
+					while ((float)num <= num2)
+					{
+						GetblokjeScript(xmap, ymap);
+						if (stop)
+						{
+							break;
+						}
+						if (num > 0)
+						{
+							if (blokjescript == null || blokjescript.startblokje)
+							{
+								break;
+							}
+							if (blokjescript.nummer != nummer)
+							{
+								Setblokje(xmap, ymap);
+							}
+						}
+						if (!((float)num >= num2))
+						{
+							GetblokjeScript(xmap + 1, ymap);
+							if (stop)
+							{
+								break;
+							}
+							if (blokjescript == null || blokjescript.startblokje)
+							{
+								break;
+							}
+							if (blokjescript.nummer != nummer)
+							{
+								Setblokje(xmap + 1, ymap);
+							}
+							xmap++;
+							num4 += num6;
+							GetblokjeScript(xmap, (int)Mathf.Round(num4));
+							if (blokjescript == null || blokjescript.startblokje)
+							{
+								break;
+							}
+							ymap = (int)Mathf.Round(num4);
+						}
+						num++;
+					}
+				}
+				if (!(num2 >= 0f))
+				{
+					num = 0;
+					while ((float)num >= num2)
+					{
+						GetblokjeScript(xmap, ymap);
+						if (stop)
+						{
+							break;
+						}
+						if (num < 0)
+						{
+							if (blokjescript == null || blokjescript.startblokje)
+							{
+								break;
+							}
+							if (blokjescript.nummer != nummer)
+							{
+								Setblokje(xmap, ymap);
+							}
+						}
+						if ((float)num == num2)
+						{
+							break;
+						}
+						GetblokjeScript(xmap - 1, ymap);
+						if (stop)
+						{
+							break;
+						}
+						if (blokjescript == null || blokjescript.startblokje)
+						{
+							break;
+						}
+						if (blokjescript.nummer != nummer)
+						{
+							Setblokje(xmap - 1, ymap);
+						}
+						xmap--;
+						num4 += 0f - num6;
+						GetblokjeScript(xmap, (int)Mathf.Round(num4));
+						if (blokjescript == null || blokjescript.startblokje)
+						{
+							break;
+						}
+						ymap = (int)Mathf.Round(num4);
+						num--;
+					}
+				}
+			}
+			if (!(Mathf.Abs(num3) <= Mathf.Abs(num2)))
+			{
+				num6 = num2 / num3;
+				if (!(num3 <= 0f))
+				{
+					num = 0;
+					while ((float)num <= num3)
+					{
+						GetblokjeScript(xmap, ymap);
+						if (stop)
+						{
+							break;
+						}
+						if (num > 0)
+						{
+							if (blokjescript == null || blokjescript.startblokje)
+							{
+								break;
+							}
+							if (blokjescript.nummer != nummer)
+							{
+								Setblokje(xmap, ymap);
+							}
+						}
+						if ((float)num == num3)
+						{
+							break;
+						}
+						GetblokjeScript(xmap, ymap + 1);
+						if (stop)
+						{
+							break;
+						}
+						if (blokjescript == null || blokjescript.startblokje)
+						{
+							break;
+						}
+						if (blokjescript.nummer != nummer)
+						{
+							Setblokje(xmap, ymap + 1);
+						}
+						ymap++;
+						num5 += num6;
+						GetblokjeScript((int)Mathf.Round(num5), ymap);
+						if (blokjescript == null || blokjescript.startblokje)
+						{
+							break;
+						}
+						xmap = (int)Mathf.Round(num5);
+						num++;
+					}
+				}
+				if (!(num3 >= 0f))
+				{
+					num = 0;
+					while ((float)num >= num3)
+					{
+						GetblokjeScript(xmap, ymap);
+						if (stop)
+						{
+							break;
+						}
+						if (num < 0)
+						{
+							if (blokjescript == null || blokjescript.startblokje)
+							{
+								break;
+							}
+							if (blokjescript.nummer != nummer)
+							{
+								Setblokje(xmap, ymap);
+							}
+						}
+						if ((float)num == num3)
+						{
+							break;
+						}
+						GetblokjeScript(xmap, ymap - 1);
+						if (stop)
+						{
+							break;
+						}
+						if (blokjescript == null || blokjescript.startblokje)
+						{
+							break;
+						}
+						if (blokjescript.nummer != nummer)
+						{
+							Setblokje(xmap, ymap - 1);
+						}
+						ymap--;
+						num5 += 0f - num6;
+						GetblokjeScript((int)Mathf.Round(num5), ymap);
+						if (blokjescript == null || blokjescript.startblokje)
+						{
+							break;
+						}
+						xmap = (int)Mathf.Round(num5);
+						num--;
+					}
+				}
+			}
+			mousepos = newmousepos;
+			targetxmap = xmap;
+			targetymap = ymap;
+		}
+	}
+
+	public virtual void MouseUp(Vector3 pos)
+	{
+	}
+
+	public virtual void GetblokjeScript(int x_map, int y_map)
+	{
+		blokjescript = null;
+		if (x_map >= 0 && y_map >= 0 && x_map < Globals.mapbreedte && y_map < Globals.mapbreedte)
+		{
+			blokjescript = Globals.scriptsmap[y_map * Globals.mapbreedte + x_map];
+			spritescript = Globals.spritesmap[y_map * Globals.mapbreedte + x_map];
+		}
+		else
+		{
+			return;
+		}
+		if (blokjescript.startblokje && blokjescript.nummer != nummer)
+		{
+			stop = true;
+		}
+		else
+		{
+			int num = default(int);
+			int num2 = default(int);
+			if (blokjescript.nummer == nummer && blokjescript.startblokje && (Globals.scriptslist[0].xstart != blokjescript.xstart || Globals.scriptslist[0].ystart != blokjescript.ystart))
+			{
+				num = blokjescript.xstart;
+				num2 = blokjescript.ystart;
+				CheckPuzzelOpgelost(num, num2);
+			}
+			if (blokjescript.nummer == nummer && pathgetekend)
+			{
+				return;
+			}
+			if (blokjescript.nummer == nummer)
+			{
+				Globals.SetArrays(blokjescript.nummer);
+				if (blokjescript.id + 1 < Globals.spriteslist.Count)
+				{
+					int num3 = default(int);
+					num3 = blokjescript.id + 1;
+					while (num3 < Globals.spriteslist.Count)
+					{
+						Globals.scriptslist[num3].nummer = 0;
+						Globals.scriptslist[num3].gameObject.collider.enabled = false;
+						num3++;
+					}
+					num3 = blokjescript.id + 1;
+					while (num3 < Globals.spriteslist.Count)
+					{
+						Globals.scriptslist[num3].SetBlokjeLeeg();
+						num3++;
+					}
+					while (Globals.spriteslist.Count > blokjescript.id + 1)
+					{
+						Globals.spriteslist.RemoveAt(Globals.spriteslist.Count - 1);
+						Globals.scriptslist.RemoveAt(Globals.scriptslist.Count - 1);
+					}
+					teller = blokjescript.id;
+					if (blokjescript.startblokje && Globals.spriteslist.Count == 1)
+					{
+						xmap = blokjescript.xstart;
+						ymap = blokjescript.ystart;
+						targetxmap = blokjescript.xstart;
+						targetymap = blokjescript.ystart;
+						stop = true;
+						Globals.spriteslist[0].SetSprite("startpunt");
+					}
+				}
+			}
+			if (blokjescript.nummer > 0 && blokjescript.nummer != nummer)
+			{
+				if (pathgetekend)
+				{
+					return;
+				}
+				connectedlist[blokjescript.nummer - 1] = false;
+				Globals.SetArrays(blokjescript.nummer);
+				if (blokjescript.id < Globals.spriteslist.Count)
+				{
+					int num4 = blokjescript.id + 1;
+					while (num4 < Globals.spriteslist.Count)
+					{
+						if (!Globals.scriptslist[num4].startblokje)
+						{
+							Globals.scriptslist[num4].nummer = 0;
+							Globals.scriptslist[num4].gameObject.collider.enabled = false;
+							Globals.scriptslist[num4].SetBlokjeLeeg();
+						}
+						if (Globals.scriptslist[num4].startblokje)
+						{
+							Globals.spriteslist[num4].SetSprite("startpunt");
+						}
+						num4++;
+					}
+					while (Globals.spriteslist.Count > blokjescript.id)
+					{
+						Globals.spriteslist.RemoveAt(Globals.spriteslist.Count - 1);
+						Globals.scriptslist.RemoveAt(Globals.scriptslist.Count - 1);
+					}
+					if (Globals.spriteslist.Count == 1)
+					{
+						Globals.spriteslist[0].SetSprite("startpunt");
+					}
+					Debug.Log("scriptlist count na zooi " + Globals.scriptslist.Count);
+				}
+			}
+		}
+	}
+
+	public virtual void CheckPuzzelOpgelost(int einde_x_map, int einde_y_map)
+	{
+		bool flag = true;
+		Setblokje(einde_x_map, einde_y_map);
+		connectedlist[blokjescript.nummer - 1] = true;
+		int num = 0;
+		float num2 = default(float);
+		float num3 = default(float);
+		for (int i = 0; i < kleurteller; i++)
+		{
+			if (connectedlist[i] == flag)
+			{
+				num++;
+			}
+		}
+		if (num == kleurteller)
+		{
+			num = 0;
+			foreach (Blokjescript item in Globals.scriptsmap)
+			{
+				if (item.nummer > 0)
+				{
+					num++;
+				}
+			}
+			if (num < Globals.mapbreedte * Globals.mapbreedte)
+			{
+				audio.PlayOneShot(halfopgelostgeluid);
+				puzzelnummerlabel.text = "FILL BOARD";
+				puzzelnummerlabel.Commit();
+				foreach (Blokjescript item2 in Globals.scriptsmap)
+				{
+					if (item2.nummer == 0)
+					{
+						item2.Animeer(0f, 5f);
+					}
+				}
+			}
+			else
+			{
+				Globals.puzzelopgelost = true;
+				audio.PlayOneShot(joingeluid);
+				audio.PlayOneShot(wingeluid);
+				puzzelnummerlabel.text = "SOLVED!";
+				puzzelnummerlabel.Commit();
+				bordjerecord.SetActive(true);
+				Debug.Log(aantalmoves);
+				string text = "WELL DONE";
+				ster1.SetActive(true);
+				ster2.SetActive(false);
+				ster3.SetActive(false);
+				if ((float)(aantalmoves + 1) <= (float)minimummoves * 1.2f)
+				{
+					text = "VERY NICE!";
+					ster2.SetActive(true);
+				}
+				if (aantalmoves + 1 == minimummoves)
+				{
+					text = "PERFECT!";
+					ster3.SetActive(true);
+				}
+				eindbovenlabel.text = text;
+				eindbovenlabel.Commit();
+				eindonderlabel.text = (aantalmoves + 1).ToString();
+				eindonderlabel.Commit();
+				Globals.SaveRecords();
+				int num4 = default(int);
+				num2 = 0f;
+				num3 = 0.8f / (float)Globals.scriptsmap.Count;
+				for (int i = 0; i < Globals.mapbreedte; i++)
+				{
+					num4 = 0;
+					while (num4 <= i)
+					{
+						Globals.scriptsmap[i + num4 * (Globals.mapbreedte - 1)].Animeer(num2, 8f);
+						num2 += num3;
+						num4++;
+					}
+				}
+				num4 = 1;
+				while (num4 < Globals.mapbreedte)
+				{
+					for (int i = 0; i < Globals.mapbreedte - num4; i++)
+					{
+						Globals.scriptsmap[Globals.mapbreedte * (num4 + 1) - 1 + i * (Globals.mapbreedte - 1)].Animeer(num2, 8f);
+						num2 += num3;
+					}
+					num4++;
+				}
+				if (Globals.aantalpuzzelsgespeeld == 1)
+				{
+					vinger.SetActive(true);
+				}
+				if (Globals.aantalpuzzelsgespeeld == 2)
+				{
+					vinger.SetActive(false);
+				}
+				Globals.aantalpuzzelsgespeeld++;
+				PlayerPrefs.SetInt("aantalpuzzelsgespeeld", Globals.aantalpuzzelsgespeeld);
+			}
+		}
+		else
+		{
+			audio.PlayOneShot(joingeluid);
+			aantalmoves++;
+			num2 = 0f;
+			num3 = 0.2f / (float)Globals.scriptslist.Count;
+			foreach (Blokjescript item3 in Globals.scriptslist)
+			{
+				item3.Animeer(num2, 2f);
+				num2 += num3;
+			}
+			blokjescript.Animeer(num2, 2f);
+		}
+		pathgetekend = true;
+		stop = true;
+	}
+
+	public virtual void Setblokje(int x_map, int y_map)
+	{
+		Globals.blokjesmap[y_map * Globals.mapbreedte + x_map].gameObject.collider.enabled = true;
+		Globals.spritesmap[y_map * Globals.mapbreedte + x_map].color = blokkleur;
+		Globals.spritesmap[y_map * Globals.mapbreedte + x_map].SetSprite(sprite_id);
+		teller++;
+		if (!Globals.scriptsmap[y_map * Globals.mapbreedte + x_map].startblokje)
+		{
+			Globals.scriptsmap[y_map * Globals.mapbreedte + x_map].id = teller;
+		}
+		Globals.scriptsmap[y_map * Globals.mapbreedte + x_map].nummer = nummer;
+		Debug.Log("t " + teller);
+		Globals.SetArrays(nummer);
+		Globals.scriptslist.Add(blokjescript);
+		Globals.spriteslist.Add(spritescript);
+		Debug.Log("scriptslist.Count " + Globals.scriptslist.Count);
+		int value = ((Blokjescript)Globals.scriptslist[teller - 1].GetComponent(typeof(Blokjescript))).xstart;
+		int value2 = ((Blokjescript)Globals.scriptslist[teller - 1].GetComponent(typeof(Blokjescript))).ystart;
+		Debug.Log("x1 " + value);
+		Debug.Log("y1 " + value2);
+		int num = ((Blokjescript)Globals.scriptslist[teller].GetComponent(typeof(Blokjescript))).xstart;
+		int num2 = ((Blokjescript)Globals.scriptslist[teller].GetComponent(typeof(Blokjescript))).ystart;
+		int num3 = default(int);
+		int num4 = default(int);
+		if (Globals.scriptslist.Count >= 3)
+		{
+			num3 = ((Blokjescript)Globals.scriptslist[teller - 2].GetComponent(typeof(Blokjescript))).xstart;
+			num4 = ((Blokjescript)Globals.scriptslist[teller - 2].GetComponent(typeof(Blokjescript))).ystart;
+		}
+		BerekenTussenPijpen(num3, num4, value, value2, num, num2);
+	}
+
+	public virtual void BerekenTussenPijpen(int x0, int y0, int x1, int y1, int x2, int y2)
+	{
+		if (Globals.scriptslist.Count >= 3)
+		{
+			if (x2 > x0 && y2 < y0)
+			{
+				if (x2 == x1)
+				{
+					((Blokjescript)Globals.scriptslist[teller - 1].GetComponent(typeof(Blokjescript))).SetSprite(x1, y1, "pipe krom 3");
+				}
+				if (y2 == y1)
+				{
+					((Blokjescript)Globals.scriptslist[0].GetComponent(typeof(Blokjescript))).SetSprite(x1, y1, "pipe krom 1");
+				}
+			}
+			if (x2 < x0 && y2 < y0)
+			{
+				if (y2 == y1)
+				{
+					((Blokjescript)Globals.scriptslist[teller - 1].GetComponent(typeof(Blokjescript))).SetSprite(x1, y1, "pipe krom 2");
+				}
+				if (x2 == x1)
+				{
+					((Blokjescript)Globals.scriptslist[0].GetComponent(typeof(Blokjescript))).SetSprite(x1, y1, "pipe krom 4");
+				}
+			}
+			if (x2 > x0 && y2 > y0)
+			{
+				if (x2 == x1)
+				{
+					((Blokjescript)Globals.scriptslist[teller - 1].GetComponent(typeof(Blokjescript))).SetSprite(x1, y1, "pipe krom 2");
+				}
+				if (y2 == y1)
+				{
+					((Blokjescript)Globals.scriptslist[teller - 1].GetComponent(typeof(Blokjescript))).SetSprite(x1, y1, "pipe krom 4");
+				}
+			}
+			if (x2 < x0 && y2 > y0)
+			{
+				if (y2 == y1)
+				{
+					((Blokjescript)Globals.scriptslist[teller - 1].GetComponent(typeof(Blokjescript))).SetSprite(x1, y1, "pipe krom 3");
+				}
+				if (x2 == x1)
+				{
+					((Blokjescript)Globals.scriptslist[teller - 1].GetComponent(typeof(Blokjescript))).SetSprite(x1, y1, "pipe krom 1");
+				}
+			}
+		}
+		if (x2 == x0)
+		{
+			((Blokjescript)Globals.scriptslist[teller - 1].GetComponent(typeof(Blokjescript))).SetSprite(x1, y1, "pipe vertikaal");
+		}
+		if (y2 == y0)
+		{
+			((Blokjescript)Globals.scriptslist[teller - 1].GetComponent(typeof(Blokjescript))).SetSprite(x1, y1, "pipe horizontaal");
+		}
+		int value = default(int);
+		int value2 = default(int);
+		if (x2 < x1)
+		{
+			((Blokjescript)Globals.scriptslist[teller].GetComponent(typeof(Blokjescript))).SetSprite(x2, y2, "pipe horizontaal");
+			if (teller == 1)
+			{
+				value = ((Blokjescript)Globals.scriptslist[0].GetComponent(typeof(Blokjescript))).xstart;
+				value2 = ((Blokjescript)Globals.scriptslist[0].GetComponent(typeof(Blokjescript))).ystart;
+				((Blokjescript)Globals.scriptslist[0].GetComponent(typeof(Blokjescript))).SetSprite(value, value2, "start4");
+			}
+		}
+		if (x2 > x1)
+		{
+			((Blokjescript)Globals.scriptslist[teller].GetComponent(typeof(Blokjescript))).SetSprite(x2, y2, "pipe horizontaal");
+			if (teller == 1)
+			{
+				value = ((Blokjescript)Globals.scriptslist[0].GetComponent(typeof(Blokjescript))).xstart;
+				value2 = ((Blokjescript)Globals.scriptslist[0].GetComponent(typeof(Blokjescript))).ystart;
+				((Blokjescript)Globals.scriptslist[0].GetComponent(typeof(Blokjescript))).SetSprite(value, value2, "start2");
+			}
+		}
+		if (y2 > y1)
+		{
+			((Blokjescript)Globals.scriptslist[teller].GetComponent(typeof(Blokjescript))).SetSprite(x2, y2, "pipe vertikaal");
+			if (teller == 1)
+			{
+				value = ((Blokjescript)Globals.scriptslist[0].GetComponent(typeof(Blokjescript))).xstart;
+				value2 = ((Blokjescript)Globals.scriptslist[0].GetComponent(typeof(Blokjescript))).ystart;
+				((Blokjescript)Globals.scriptslist[0].GetComponent(typeof(Blokjescript))).SetSprite(value, value2, "start3");
+			}
+		}
+		if (y2 < y1)
+		{
+			((Blokjescript)Globals.scriptslist[teller].GetComponent(typeof(Blokjescript))).SetSprite(x2, y2, "pipe vertikaal");
+			if (teller == 1)
+			{
+				value = ((Blokjescript)Globals.scriptslist[0].GetComponent(typeof(Blokjescript))).xstart;
+				value2 = ((Blokjescript)Globals.scriptslist[0].GetComponent(typeof(Blokjescript))).ystart;
+				((Blokjescript)Globals.scriptslist[0].GetComponent(typeof(Blokjescript))).SetSprite(value, value2, "start1");
+			}
+		}
+		Debug.Log("b");
+		if (((Blokjescript)Globals.scriptslist[teller].GetComponent(typeof(Blokjescript))).startblokje)
+		{
+			Debug.Log("st");
+			if (x2 > x1)
+			{
+				((Blokjescript)Globals.scriptslist[0].GetComponent(typeof(Blokjescript))).SetSprite(x2, y2, "start4");
+			}
+			if (x2 < x1)
+			{
+				((Blokjescript)Globals.scriptslist[0].GetComponent(typeof(Blokjescript))).SetSprite(x2, y2, "start2");
+			}
+			if (y2 < y1)
+			{
+				((Blokjescript)Globals.scriptslist[0].GetComponent(typeof(Blokjescript))).SetSprite(x2, y2, "start3");
+			}
+			if (y2 > y1)
+			{
+				((Blokjescript)Globals.scriptslist[0].GetComponent(typeof(Blokjescript))).SetSprite(x2, y2, "start1");
+			}
+		}
+	}
+
+	public virtual void TekenLevel1keer()
+	{
+		index = 0;
+		Globals.scherm = Globals.puzzelnummer / 36;
+		int num = Globals.puzzelnummer % 36;
+		num = puzzeltabel[num] + Globals.scherm * 36;
+		ZetIndex(num, 13);
+		if (num > 0)
+		{
+			index++;
+		}
+		Globals.mapbreedte = GetGetal();
+		Debug.Log("mapbreedte bij tekenlevel1keer " + Globals.mapbreedte);
+		index = 0;
+		float num2 = Camera.main.ScreenToWorldPoint(new Vector2(Screen.width, Screen.height)).x;
+		float num3 = Camera.main.ScreenToWorldPoint(new Vector2(Screen.width, Screen.height)).y;
+		num2 *= 2f;
+		num3 *= 2f;
+		float num4 = num3 / num2;
+		float num5;
+		float num6;
+		if (num4 < 1.49f)
+		{
+			num5 = num3 * 0.6666667f;
+		}
+		else
+		{
+			num5 = num2;
+		}
+		Globals.blokjew = num5 / Globals.mapbreedte;
+		float x = ((tk2dBaseSprite)(tk2dSprite)eentje.GetComponent(typeof(tk2dSprite))).GetBounds().size.x;
+		float num7 = (float)Globals.blokjew / x;
+		eentje.transform.localScale = new Vector3(num7, num7, 1f);
+		if (Globals.blokjesmap.Count > 0)
+		{
+			foreach (GameObject item in Globals.blokjesmap)
+			{
+				UnityEngine.Object.Destroy(item);
+			}
+		}
+		if (Globals.achtergrondblokjesmap.Count > 0)
+		{
+			foreach (GameObject item2 in Globals.achtergrondblokjesmap)
+			{
+				UnityEngine.Object.Destroy(item2);
+			}
+		}
+		Globals.achtergrondblokjesmap.Clear();
+		Globals.spritesmap.Clear();
+		Globals.scriptsmap.Clear();
+		Globals.blokjesmap.Clear();
+		Vector3 vector = default(Vector3);
+		Vector2 vector2 = default(Vector2);
+		vector2.x = (float)(-(Globals.mapbreedte * Globals.blokjew) / 2) + (float)Globals.blokjew / 2f;
+		vector2.y = (float)(Globals.mapbreedte * Globals.blokjew / 2) - (float)Globals.blokjew / 2f;
+		Debug.Log("linkerbordhoek.y " + vector2.y + (float)(Globals.blokjew / 2));
+		for (int i = 0; i < Globals.mapbreedte * Globals.mapbreedte; i++)
+		{
+			vector = new Vector3(vector2.x + (float)(i % Globals.mapbreedte * Globals.blokjew), vector2.y - (float)Mathf.FloorToInt(i / Globals.mapbreedte) * (float)Globals.blokjew, 10f);
+			clone = (GameObject)UnityEngine.Object.Instantiate(eentje, vector, base.transform.rotation);
+			Globals.spritesmap.Add((tk2dSprite)clone.GetComponent(typeof(tk2dSprite)));
+			Globals.scriptsmap.Add((Blokjescript)clone.GetComponent(typeof(Blokjescript)));
+			clone.collider.enabled = false;
+			((tk2dSprite)clone.GetComponent(typeof(tk2dSprite))).color = new Color(1f, 1f, 1f, 0f);
+			Globals.blokjesmap.Add(clone);
+		}
+		eentje_achtergrond.transform.localScale = new Vector3(num7, num7, 1f);
+		Vector2 vector3 = default(Vector2);
+		num6 = (num2 - num5) / 2f;
+		float num10 = (num3 - num5) / 2f;
+		int num11 = (int)Mathf.Round(num6 / (float)Globals.blokjew + 0.5f);
+		int num12 = (int)Mathf.Round(num10 / (float)Globals.blokjew + 0.5f);
+		int num13 = num11 * 2 + Globals.mapbreedte;
+		int num14 = num12 * 2 + Globals.mapbreedte;
+		int num15 = num11;
+		int num16 = num12;
+		int num17 = num13 - num11 - 1;
+		int num18 = num14 - num12 - 1;
+		vector3.x = vector2.x - (float)(num11 * Globals.blokjew);
+		vector3.y = vector2.y + (float)(num12 * Globals.blokjew);
+		for (int i = 0; i < num14; i++)
+		{
+			for (int j = 0; j < num13; j++)
+			{
+				vector = new Vector3(vector3.x + (float)j * (float)Globals.blokjew, vector3.y - (float)i * (float)Globals.blokjew, 12f);
+				if (j >= num15 && i >= num16 && j <= num17 && i <= num18)
+				{
+					((tk2dSprite)eentje_achtergrond.GetComponent(typeof(tk2dSprite))).SetSprite("platje6 h 180");
+					((tk2dSprite)eentje_achtergrond.GetComponent(typeof(tk2dSprite))).color = new Color(1f, 1f, 1f, 1f);
+					clone = (GameObject)UnityEngine.Object.Instantiate(eentje_achtergrond, vector, base.transform.rotation);
+					Globals.achtergrondblokjesmap.Add(clone);
+				}
+			}
+		}
+		num7 = (num5 + (float)(Globals.blokjew * 2)) / balkonder.renderer.bounds.size.x;
+		float num19 = balkonder.renderer.bounds.size.y / 2f;
+		float num20 = 0f - num5 / 2f * 1f - num19;
+		balkonder.transform.position = new Vector3(balkonder.transform.position.x, num20, balkonder.transform.position.z);
+		float num21 = num5 / 2f * 1f + num19;
+		balkboven.transform.position = new Vector3(balkboven.transform.position.x, num21, balkboven.transform.position.z);
+		float num22 = num5 / 2f + (num3 - num5) * 0.16f;
+		puzzelnummerlabel.transform.position = new Vector3(puzzelnummerlabel.transform.position.x, num22, puzzelnummerlabel.transform.position.z);
+		float num23 = 0f - num5 / 2f - (num3 - num5) * 0.2f;
+		knoppen.transform.position = new Vector3(knoppen.transform.position.x, num23, knoppen.transform.position.z);
+	}
+
+	public virtual void GeefHint2()
+	{
+		aantalhints--;
+		aantalhintslabel.text = aantalhints.ToString();
+		aantalhintslabel.Commit();
+		PlayerPrefs.SetInt("aantalhints", aantalhints);
+		if (aantalhints == 0)
+		{
+			aantalhintslabel.gameObject.active = false;
+			lampje.SetActive(true);
+		}
+		int num = default(int);
+		int num2 = default(int);
+		int num3 = 1;
+		int num4 = default(int);
+		for (int i = 0; i < pteller; i++)
+		{
+			num4 = puzzel[i];
+			if (num4 == -1)
+			{
+				if (!connectedlist[num3 - 1])
+				{
+					break;
+				}
+				num3++;
+			}
+			else if (((Blokjescript)((GameObject)Globals.blokjesmap[num4]).GetComponent(typeof(Blokjescript))).nummer != num3)
+			{
+				break;
+			}
+		}
+		Globals.SetArrays(num3);
+		for (int i = 1; i < Globals.spriteslist.Count; i++)
+		{
+			Globals.scriptslist[i].nummer = 0;
+			Globals.scriptslist[i].gameObject.collider.enabled = false;
+		}
+		for (int i = 1; i < Globals.spriteslist.Count; i++)
+		{
+			Globals.scriptslist[i].SetBlokjeLeeg();
+		}
+		while (Globals.spriteslist.Count > 1)
+		{
+			Globals.spriteslist.RemoveAt(Globals.spriteslist.Count - 1);
+			Globals.scriptslist.RemoveAt(Globals.scriptslist.Count - 1);
+		}
+		int num5 = 1;
+		for (num2 = 0; num5 < num3; num2++)
+		{
+			if (puzzel[num2] == -1)
+			{
+				num5++;
+			}
+		}
+		Globals.spriteslist.Clear();
+		Globals.scriptslist.Clear();
+		teller = 0;
+		int value = default(int);
+		int value2 = default(int);
+		int value3 = default(int);
+		int value4 = default(int);
+		int value5 = default(int);
+		int value6 = default(int);
+		while (puzzel[num2] != -1)
+		{
+			num4 = puzzel[num2];
+			blokjescript = Globals.scriptsmap[num4];
+			if (blokjescript.nummer > 0 && blokjescript.nummer != num3)
+			{
+				connectedlist[blokjescript.nummer - 1] = false;
+				Globals.SetArrays(blokjescript.nummer);
+				if (blokjescript.id < Globals.spriteslist.Count)
+				{
+					num = blokjescript.id + 1;
+					while (num < Globals.spriteslist.Count)
+					{
+						if (!Globals.scriptslist[num].startblokje)
+						{
+							Globals.scriptslist[num].nummer = 0;
+							Globals.scriptslist[num].gameObject.collider.enabled = false;
+							Globals.scriptslist[num].SetBlokjeLeeg();
+						}
+						num++;
+					}
+					while (Globals.spriteslist.Count > blokjescript.id)
+					{
+						Globals.spriteslist.RemoveAt(Globals.spriteslist.Count - 1);
+						Globals.scriptslist.RemoveAt(Globals.scriptslist.Count - 1);
+					}
+					Debug.Log("scriptlist count na zooi " + Globals.scriptslist.Count);
+				}
+			}
+			Globals.SetArrays(num3);
+			Globals.blokjesmap[num4].gameObject.collider.enabled = false;
+			Globals.scriptsmap[num4].nummer = num3;
+			Globals.spritesmap[num4].color = colortabel[num3 - 1];
+			Globals.spriteslist.Add(Globals.spritesmap[num4]);
+			Globals.scriptslist.Add(Globals.scriptsmap[num4]);
+			if (Globals.scriptslist.Count >= 2)
+			{
+				value = ((Blokjescript)Globals.scriptslist[teller - 1].GetComponent(typeof(Blokjescript))).xstart;
+				value2 = ((Blokjescript)Globals.scriptslist[teller - 1].GetComponent(typeof(Blokjescript))).ystart;
+				value3 = ((Blokjescript)Globals.scriptslist[teller].GetComponent(typeof(Blokjescript))).xstart;
+				value4 = ((Blokjescript)Globals.scriptslist[teller].GetComponent(typeof(Blokjescript))).ystart;
+				if (!Globals.scriptsmap[num4].startblokje)
+				{
+					if (value3 < value)
+					{
+						((Blokjescript)Globals.scriptslist[teller].GetComponent(typeof(Blokjescript))).SetSprite(value3, value4, "pipe horizontaal");
+					}
+					if (value3 > value)
+					{
+						((Blokjescript)Globals.scriptslist[teller].GetComponent(typeof(Blokjescript))).SetSprite(value3, value4, "pipe horizontaal");
+					}
+					if (value4 > value2)
+					{
+						((Blokjescript)Globals.scriptslist[teller].GetComponent(typeof(Blokjescript))).SetSprite(value3, value4, "pipe vertikaal");
+					}
+					if (value4 < value2)
+					{
+						((Blokjescript)Globals.scriptslist[teller].GetComponent(typeof(Blokjescript))).SetSprite(value3, value4, "pipe vertikaal");
+					}
+				}
+			}
+			if (Globals.scriptslist.Count >= 3)
+			{
+				value5 = ((Blokjescript)Globals.scriptslist[teller - 2].GetComponent(typeof(Blokjescript))).xstart;
+				value6 = ((Blokjescript)Globals.scriptslist[teller - 2].GetComponent(typeof(Blokjescript))).ystart;
+			}
+			if (Globals.scriptslist.Count >= 2)
+			{
+				BerekenTussenPijpen(value5, value6, value, value2, value3, value4);
+			}
+			Globals.scriptsmap[num4].startblokje = true;
+			connectedlist[num3 - 1] = true;
+			teller++;
+			num2++;
+			Debug.Log("spriteslist count " + Globals.spriteslist.Count);
+		}
+		CheckPuzzelOpgelostNaHint();
+	}
+
+	public virtual void CheckPuzzelOpgelostNaHint()
+	{
+		bool flag = true;
+		connectedlist[blokjescript.nummer - 1] = true;
+		int num = 0;
+		float num2 = default(float);
+		float num3 = default(float);
+		for (int i = 0; i < kleurteller; i++)
+		{
+			if (connectedlist[i] == flag)
+			{
+				num++;
+			}
+		}
+		if (num == kleurteller)
+		{
+			num = 0;
+			foreach (Blokjescript item in Globals.scriptsmap)
+			{
+				if (item.nummer > 0)
+				{
+					num++;
+				}
+			}
+			if (num < Globals.mapbreedte * Globals.mapbreedte)
+			{
+				audio.PlayOneShot(halfopgelostgeluid);
+				puzzelnummerlabel.text = "FILL BOARD";
+				puzzelnummerlabel.Commit();
+				foreach (Blokjescript item2 in Globals.scriptsmap)
+				{
+					if (item2.nummer == 0)
+					{
+						item2.Animeer(0f, 5f);
+					}
+				}
+			}
+			else
+			{
+				Globals.puzzelopgelost = true;
+				audio.PlayOneShot(joingeluid);
+				audio.PlayOneShot(wingeluid);
+				puzzelnummerlabel.text = "SOLVED!";
+				puzzelnummerlabel.Commit();
+				bordjerecord.SetActive(true);
+				Debug.Log(aantalmoves);
+				string text = "WELL DONE";
+				ster1.SetActive(true);
+				ster2.SetActive(false);
+				ster3.SetActive(false);
+				if ((float)(aantalmoves + 1) <= (float)minimummoves * 1.2f)
+				{
+					text = "VERY NICE!";
+					ster2.SetActive(true);
+				}
+				if (aantalmoves + 1 == minimummoves)
+				{
+					text = "PERFECT!";
+					ster3.SetActive(true);
+				}
+				eindbovenlabel.text = text;
+				eindbovenlabel.Commit();
+				eindonderlabel.text = (aantalmoves + 1).ToString();
+				eindonderlabel.Commit();
+				Globals.SaveRecords();
+				int num4 = default(int);
+				num2 = 0f;
+				num3 = 0.8f / (float)Globals.scriptsmap.Count;
+				for (int i = 0; i < Globals.mapbreedte; i++)
+				{
+					num4 = 0;
+					while (num4 <= i)
+					{
+						Globals.scriptsmap[i + num4 * (Globals.mapbreedte - 1)].Animeer(num2, 8f);
+						num2 += num3;
+						num4++;
+					}
+				}
+				num4 = 1;
+				while (num4 < Globals.mapbreedte)
+				{
+					for (int i = 0; i < Globals.mapbreedte - num4; i++)
+					{
+						Globals.scriptsmap[Globals.mapbreedte * (num4 + 1) - 1 + i * (Globals.mapbreedte - 1)].Animeer(num2, 8f);
+						num2 += num3;
+					}
+					num4++;
+				}
+				if (Globals.aantalpuzzelsgespeeld == 1)
+				{
+					vinger.SetActive(true);
+				}
+				if (Globals.aantalpuzzelsgespeeld == 2)
+				{
+					vinger.SetActive(false);
+				}
+				Globals.aantalpuzzelsgespeeld++;
+				PlayerPrefs.SetInt("aantalpuzzelsgespeeld", Globals.aantalpuzzelsgespeeld);
+			}
+		}
+		else
+		{
+			audio.PlayOneShot(joingeluid);
+			aantalmoves++;
+			num2 = 0f;
+			num3 = 0.2f / (float)Globals.scriptslist.Count;
+			foreach (Blokjescript item3 in Globals.scriptslist)
+			{
+				item3.Animeer(num2, 2f);
+				num2 += num3;
+			}
+			blokjescript.Animeer(num2, 2f);
+		}
+		pathgetekend = true;
+		stop = true;
+	}
+
+	public virtual void GeefHint()
+	{
+		int num = 0;
+		int num2 = 9999;
+		foreach (GameObject blokje in Globals.blokjesmap)
+		{
+			num2 = puzzel_oplossing[num];
+			if (num2 != ((Blokjescript)blokje.GetComponent(typeof(Blokjescript))).nummer)
+			{
+				break;
+			}
+			num++;
+		}
+		nummer = num2;
+		Globals.SetArrays(num2);
+		int num3 = default(int);
+		int num4 = default(int);
+		num3 = 1;
+		while (num3 < Globals.spriteslist.Count)
+		{
+			Globals.scriptslist[num3].nummer = 0;
+			Globals.scriptslist[num3].gameObject.collider.enabled = false;
+			num3++;
+		}
+		num3 = 1;
+		while (num3 < Globals.spriteslist.Count)
+		{
+			Globals.scriptslist[num3].SetBlokjeLeeg();
+			num3++;
+		}
+		num = 0;
+		teller = 0;
+		num4 = 0;
+		while (num4 < Globals.mapbreedte * Globals.mapbreedte)
+		{
+			if (puzzel_oplossing[num4] != num2)
+			{
+				num4++;
+				continue;
+			}
+			int num5 = num4 % Globals.mapbreedte;
+			int num6 = num4 / Globals.mapbreedte;
+			Debug.Log(num5);
+			Debug.Log(num6);
+			blokjescript = Globals.scriptsmap[num4];
+			if (blokjescript.nummer > 0 && blokjescript.nummer != nummer)
+			{
+				connectedlist[blokjescript.nummer - 1] = false;
+				Globals.SetArrays(blokjescript.nummer);
+				if (blokjescript.id < Globals.spriteslist.Count)
+				{
+					num3 = blokjescript.id + 1;
+					while (num3 < Globals.spriteslist.Count)
+					{
+						Globals.scriptslist[num3].nummer = 0;
+						Globals.scriptslist[num3].gameObject.collider.enabled = false;
+						num3++;
+					}
+					num3 = blokjescript.id + 1;
+					while (num3 < Globals.spriteslist.Count)
+					{
+						Globals.scriptslist[num3].SetBlokjeLeeg();
+						num3++;
+					}
+					while (Globals.spriteslist.Count > blokjescript.id)
+					{
+						Globals.spriteslist.RemoveAt(Globals.spriteslist.Count - 1);
+						Globals.scriptslist.RemoveAt(Globals.scriptslist.Count - 1);
+					}
+					num3 = 1;
+					while (num3 < Globals.spriteslist.Count)
+					{
+						Globals.spriteslist[num3].color = new Color(1f, 1f, 1f, alpha);
+						num3++;
+					}
+					Debug.Log("scriptlist count na zooi " + Globals.scriptslist.Count);
+				}
+			}
+			Globals.blokjesmap[num4].gameObject.collider.enabled = false;
+			Globals.scriptsmap[num4].nummer = num2;
+			Globals.spritesmap[num4].SetSprite(kleurtabel[num2 - 1]);
+			Globals.scriptsmap[num4].SetSchaduwen();
+			Globals.spritesmap[num4].color = new Color(1f, 1f, 1f, 1f);
+			Globals.scriptsmap[num4].startblokje = true;
+			connectedlist[num2 - 1] = true;
+			num4++;
+		}
+	}
+
+	public virtual void ZetIndex(int aantal, int ask2code)
+	{
+		char c = puzzelstring[0];
+		int num = 0;
+		while (num < aantal)
+		{
+			while (true)
+			{
+				c = puzzelstring[index];
+				index++;
+				if (c != (char)ask2code)
+				{
+					continue;
+				}
+				break;
+			}
+			num++;
+		}
+	}
+
+	public virtual void TekenPuzzel()
+	{
+		if (!interstitialloaded)
+		{
+			AdmobAd.Instance().LoadInterstitialAd(true);
+			interstitialloaded = true;
+		}
+		aantalmoves = 0;
+		minimummoves = 0;
+		int num = default(int);
+		for (num = 0; num < 256; num++)
+		{
+			puzzel[num] = 0;
+		}
+		for (num = 0; num < 16; num++)
+		{
+			connectedlist[num] = false;
+		}
+		Globals.ClearArrays();
+		foreach (Blokjescript item in Globals.scriptsmap)
+		{
+			item.nummer = 0;
+			item.id = 0;
+			item.startblokje = false;
+			item.SetBlokjeLeeg();
+			item.Init();
+		}
+		connected = 0;
+		index = 0;
+		int num2 = default(int);
+		Globals.scherm = Globals.puzzelnummer / 36;
+		int num3 = Globals.puzzelnummer % 36;
+		Debug.Log("nr = " + num3);
+		num3 = puzzeltabel[num3] + Globals.scherm * 36;
+		ZetIndex(num3, 13);
+		if (num3 > 0)
+		{
+			index++;
+		}
+		num2 = GetGetal();
+		Debug.Log("mapbreedte " + num2);
+		if (num2 != Globals.mapbreedte)
+		{
+			Globals.mapbreedte = num2;
+			Debug.Log("getal " + num2);
+			Debug.Log("mapbreedte " + Globals.mapbreedte);
+			Application.LoadLevel("PuzzelScene2");
+		}
+		ZetIndex(1, 59);
+		char c = puzzelstring[index];
+		pteller = 0;
+		while (c != '\r')
+		{
+			c = puzzelstring[index];
+			num2 = GetGetal();
+			if (num2 != -2)
+			{
+				puzzel[pteller] = num2;
+				pteller++;
+			}
+		}
+		puzzel[pteller] = -1;
+		kleurteller = 1;
+		GameObject gameObject = null;
+		num2 = puzzel[0];
+		gameObject = Globals.blokjesmap[num2];
+		((tk2dSprite)gameObject.GetComponent(typeof(tk2dSprite))).SetSprite(kleurtabel[1]);
+		((tk2dSprite)gameObject.GetComponent(typeof(tk2dSprite))).color = colortabel[kleurteller - 1];
+		((Blokjescript)gameObject.GetComponent(typeof(Blokjescript))).nummer = kleurteller;
+		((Blokjescript)gameObject.GetComponent(typeof(Blokjescript))).startblokje = true;
+		gameObject.collider.enabled = true;
+		for (num = 0; num < pteller; num++)
+		{
+			if (puzzel[num] == -1)
+			{
+				num2 = puzzel[num - 1];
+				gameObject = Globals.blokjesmap[num2];
+				((tk2dSprite)gameObject.GetComponent(typeof(tk2dSprite))).SetSprite(kleurtabel[1]);
+				((tk2dSprite)gameObject.GetComponent(typeof(tk2dSprite))).color = colortabel[kleurteller - 1];
+				((Blokjescript)gameObject.GetComponent(typeof(Blokjescript))).nummer = kleurteller;
+				((Blokjescript)gameObject.GetComponent(typeof(Blokjescript))).startblokje = true;
+				gameObject.collider.enabled = true;
+				kleurteller++;
+				num2 = puzzel[num + 1];
+				gameObject = Globals.blokjesmap[num2];
+				((tk2dSprite)gameObject.GetComponent(typeof(tk2dSprite))).SetSprite(kleurtabel[1]);
+				((tk2dSprite)gameObject.GetComponent(typeof(tk2dSprite))).color = colortabel[kleurteller - 1];
+				((Blokjescript)gameObject.GetComponent(typeof(Blokjescript))).nummer = kleurteller;
+				((Blokjescript)gameObject.GetComponent(typeof(Blokjescript))).startblokje = true;
+				gameObject.collider.enabled = true;
+			}
+		}
+		num2 = puzzel[pteller - 2];
+		gameObject = Globals.blokjesmap[num2];
+		((tk2dSprite)gameObject.GetComponent(typeof(tk2dSprite))).SetSprite(kleurtabel[1]);
+		((tk2dSprite)gameObject.GetComponent(typeof(tk2dSprite))).color = colortabel[kleurteller - 1];
+		((Blokjescript)gameObject.GetComponent(typeof(Blokjescript))).nummer = kleurteller;
+		((Blokjescript)gameObject.GetComponent(typeof(Blokjescript))).startblokje = true;
+		gameObject.collider.enabled = true;
+		minimummoves = kleurteller;
+		puzzel[pteller - 1] = -1;
+		foreach (Blokjescript item2 in Globals.scriptsmap)
+		{
+			if (item2.startblokje)
+			{
+				item2.SetSchaduwen();
+			}
+		}
+		puzzelnummerlabel.text = "PUZZLE " + (Globals.puzzelnummer + 1);
+		puzzelnummerlabel.Commit();
+		aantalhintslabel.text = aantalhints.ToString();
+		aantalhintslabel.Commit();
+		Debug.Log(pteller);
+		Debug.Log(kleurteller);
+		if (Globals.puzzelopgelost)
+		{
+			if (Globals.aantalpuzzelsgespeeld == 6)
+			{
+				ratingbordje.SetActive(true);
+			}
+			if (!PlayerPrefs.HasKey("didrate") && Globals.aantalpuzzelsgespeeld % 30 == 0)
+			{
+				ratingbordje.SetActive(true);
+			}
+		}
+		Globals.puzzelopgelost = false;
+	}
+
+	public virtual void InterstitialLoaded()
+	{
+	}
+
+	public virtual void InterstitialNotLoaded()
+	{
+	}
+
+	public virtual void InterstitialShowed()
+	{
+		plaat.SetActive(false);
+		bordjerecord.SetActive(false);
+		TekenPuzzel();
+	}
+
+	public virtual void VijfHints()
+	{
+		aantalhints += 5;
+		aantalhintslabel.gameObject.active = true;
+		aantalhintslabel.text = aantalhints.ToString();
+		aantalhintslabel.Commit();
+		lampje.SetActive(false);
+		bordjehints.SetActive(false);
+		PlayerPrefs.SetInt("aantalhints", aantalhints);
+	}
+
+	public virtual void TwintigHints()
+	{
+		aantalhints += 20;
+		aantalhintslabel.gameObject.active = true;
+		aantalhintslabel.text = aantalhints.ToString();
+		aantalhintslabel.Commit();
+		lampje.SetActive(false);
+		bordjehints.SetActive(false);
+		PlayerPrefs.SetInt("aantalhints", aantalhints);
+	}
+
+	public virtual void VeertigHints()
+	{
+		aantalhints += 40;
+		aantalhintslabel.gameObject.active = true;
+		aantalhintslabel.text = aantalhints.ToString();
+		aantalhintslabel.Commit();
+		lampje.SetActive(false);
+		bordjehints.SetActive(false);
+		PlayerPrefs.SetInt("aantalhints", aantalhints);
+	}
+
+	public virtual void OnApplicationPause()
+	{
+		leftapp = true;
+	}
+
+	public virtual IEnumerator OpenFacebookPage()
+	{
+		Application.OpenURL("fb://page/0000000000000000");
+		yield return new WaitForSeconds(2f);
+		if (leftapp)
+		{
+			leftapp = false;
+		}
+		else
+		{
+			leftapp = false;
+			Application.OpenURL("https://www.facebook.com/GalmerenStudio");
+		}
+		aantalhints += 10;
+		aantalhintslabel.gameObject.active = true;
+		aantalhintslabel.text = aantalhints.ToString();
+		aantalhintslabel.Commit();
+		lampje.SetActive(false);
+		bordjehints.SetActive(false);
+	}
+}
