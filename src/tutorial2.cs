@@ -1556,4 +1556,7 @@ public partial class tutorial2 : MonoBehaviour {
 	}
 	
 	
+	public int GetGetal(){
+		return Globals.GetGetal(puzzelstring, ref index);
+	}
 }

@@ -1769,4 +1769,9 @@ public partial class GameManager2 : MonoBehaviour
 		lampje.SetActive(false);
 		bordjehints.SetActive(false);
 	}
+
+	public virtual int GetGetal()
+	{
+		return Globals.GetGetal(puzzelstring, ref index);
+	}
 }

@@ -1579,4 +1579,9 @@ public partial class tutorial : MonoBehaviour
 	public virtual void Main()
 	{
 	}
+
+	public virtual int GetGetal()
+	{
+		return Globals.GetGetal(puzzelstring, ref index);
+	}
 }
