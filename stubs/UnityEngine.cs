@@ -22,6 +22,7 @@ namespace UnityEngine
 			kopie.name = bron.name + "(Clone)";
 			foreach (Object o in kopieen.Values)
 			{
+				if (o is GameObject) continue;
 				for (Type t = o.GetType(); t != typeof(Component); t = t.BaseType)
 				{
 					foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
