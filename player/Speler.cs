@@ -33,7 +33,7 @@ public static class Speler
 		Frame();
 	}
 
-	public static void LaadScene(string naam)
+	public static bool LaadScene(string naam)
 	{
 		Type type = null;
 		if (naam == "Scene2b") type = typeof(scene2b);
@@ -44,7 +44,7 @@ public static class Speler
 		if (type == null)
 		{
 			Console.WriteLine(naam + " is not in this build");
-			return;
+			return false;
 		}
 		Console.WriteLine("scene " + naam);
 		Application.loadedLevelName = naam;
@@ -107,6 +107,7 @@ public static class Speler
 			if (!velden.ContainsKey(f.Name)) continue;
 			f.SetValue(script, f.FieldType == typeof(GameObject) ? velden[f.Name] : (object)velden[f.Name].GetComponent(f.FieldType));
 		}
+		return true;
 	}
 
 	// an object with a sprite; with a layer it has a collider too
@@ -134,11 +135,11 @@ public static class Speler
 		return g;
 	}
 
-	// a hidden sign in front of the board, with its buttons in a row
+	// a hidden sign in front of the camera, with its buttons in a row
 	static GameObject Bord(string naam, params string[] knopnamen)
 	{
-		GameObject bord = Maak(naam, null, 0, 0, 1, 1, null);
-		bord.transform.position = new Vector3(0, 0, -2);
+		GameObject bord = Maak(naam, Camera.main.gameObject, 0, 0, 1, 1, null);
+		bord.transform.localPosition = new Vector3(0, 0, 8);
 		for (int i = 0; i < knopnamen.Length; i++) Maak(knopnamen[i], bord, -2.4f + 1.2f * i, -1, 1, 0.8f, "knoppen");
 		bord.SetActive(false);
 		return bord;
@@ -179,7 +180,7 @@ public static class Speler
 		Input.escape = false;
 		string naam = Application.teLaden;
 		Application.teLaden = null;
-		if (naam != null) LaadScene(naam);
+		if (naam != null && LaadScene(naam)) Frame();
 	}
 
 	static void Muis(float[] g, int i, bool omlaag, bool omhoog)
@@ -245,7 +246,7 @@ public static class Speler
 			if (s.x < 0 || s.y < 0 || s.x > Screen.width || s.y > Screen.height) continue;
 			Transform label = g.transform.Find("label") ?? g.transform.Find("Label");
 			string tekst = label != null && label.gameObject.activeInHierarchy ? " \"" + label.GetComponent<tk2dTextMesh>().text + "\"" : "";
-			uit.Append(g.name + tekst + " " + s.x + " " + s.y + "\n");
+			uit.Append(g.name + (" " + g.GetComponent<tk2dSprite>().spritenaam).TrimEnd() + tekst + " " + s.x + " " + s.y + "\n");
 		}
 		if (Globals.blokjesmap.Count > 0 && GameObject.alle.Contains(Globals.blokjesmap[0]))
 		{

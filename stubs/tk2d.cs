@@ -8,7 +8,9 @@ public class tk2dBaseSprite : MonoBehaviour
 	static List<string> spritenamen = new List<string>();
 
 	public Color color = new Color(1, 1, 1, 1);
-	public int spriteId;
+	public int spriteId = -1;
+
+	public string spritenaam { get { return spriteId < 0 ? "" : spritenamen[spriteId]; } }
 
 	public void SetSprite(string name)
 	{
