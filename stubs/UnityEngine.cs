@@ -165,7 +165,6 @@ namespace UnityEngine
 
 	public class Behaviour : Component
 	{
-		public bool enabled = true;
 	}
 
 	public class MonoBehaviour : Behaviour
@@ -190,7 +189,15 @@ namespace UnityEngine
 
 		bool Stap(IEnumerator routine)
 		{
-			if (!routine.MoveNext()) return false;
+			try
+			{
+				if (!routine.MoveNext()) return false;
+			}
+			catch (Exception e)
+			{
+				Debug.Log(e);
+				return false;
+			}
 			WaitForSeconds wacht = routine.Current as WaitForSeconds;
 			wachttijd[routine] = wacht == null ? 0 : Time.time + wacht.seconds;
 			return true;
@@ -477,7 +484,6 @@ namespace UnityEngine
 
 	public struct Quaternion
 	{
-		public float x, y, z, w;
 	}
 
 	public struct Color
