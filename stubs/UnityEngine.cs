@@ -44,7 +44,6 @@ namespace UnityEngine
 			kopie.SetActive(bron.activeSelf);
 			kopieen[bron] = kopie;
 			kopieen[bron.transform] = kopie.transform;
-			kopie.transform.localPosition = bron.transform.localPosition;
 			kopie.transform.localScale = bron.transform.localScale;
 			kopie.transform.parent = ouder;
 			kopie.transform.localPosition = bron.transform.localPosition;
@@ -53,7 +52,7 @@ namespace UnityEngine
 				if (c is Transform) continue;
 				Component k = (Component)c.MemberwiseClone();
 				k.gameObject = kopie;
-				if (k is MonoBehaviour) ((MonoBehaviour)k).coroutines = new List<IEnumerator>();
+				if (k is MonoBehaviour) ((MonoBehaviour)k).coroutines = new Dictionary<IEnumerator, float>();
 				kopie.components.Add(k);
 				kopieen[c] = k;
 			}
@@ -169,38 +168,37 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Behaviour
 	{
-		public List<IEnumerator> coroutines = new List<IEnumerator>();
-		private Dictionary<IEnumerator, float> wachttijd = new Dictionary<IEnumerator, float>();
+		// each running coroutine, with the time it waits for
+		public Dictionary<IEnumerator, float> coroutines = new Dictionary<IEnumerator, float>();
 
 		public void StartCoroutine(IEnumerator routine)
 		{
-			if (Stap(routine)) coroutines.Add(routine);
+			Stap(routine);
 		}
 
 		// one frame of every coroutine of this script
 		public void RunCoroutines()
 		{
-			foreach (IEnumerator routine in coroutines.ToArray())
+			foreach (IEnumerator routine in new List<IEnumerator>(coroutines.Keys))
 			{
-				if (wachttijd.ContainsKey(routine) && Time.time < wachttijd[routine]) continue;
-				if (!Stap(routine)) coroutines.Remove(routine);
+				if (Time.time >= coroutines[routine]) Stap(routine);
 			}
 		}
 
-		bool Stap(IEnumerator routine)
+		void Stap(IEnumerator routine)
 		{
+			coroutines.Remove(routine);
 			try
 			{
-				if (!routine.MoveNext()) return false;
+				if (!routine.MoveNext()) return;
 			}
 			catch (Exception e)
 			{
 				Debug.Log(e);
-				return false;
+				return;
 			}
 			WaitForSeconds wacht = routine.Current as WaitForSeconds;
-			wachttijd[routine] = wacht == null ? 0 : Time.time + wacht.seconds;
-			return true;
+			coroutines[routine] = wacht == null ? 0 : Time.time + wacht.seconds;
 		}
 
 		public static void print(object message)
