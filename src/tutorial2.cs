@@ -1377,7 +1377,7 @@ public partial class tutorial2 : MonoBehaviour {
 							
 							
 		
-		for(i = 0; i < pteller - 1; i++)
+		for(i = 0; i < pteller; i++)
 			if(puzzel[i] == -1){
 				
 				getal = puzzel[i-1];

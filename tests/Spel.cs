@@ -90,7 +90,9 @@ public class Spel
 		string regel = File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "Resources", Globals.pack + ".txt"))[Globals.puzzelnummer];
 		List<int[]> pijpen = new List<int[]>();
 		List<int> pijp = new List<int>();
-		foreach (string getal in regel.Split(';')[1].Split(','))
+		string[] getallen = regel.Split(';')[1].Split(',');
+		getallen[getallen.Length - 1] = "-1";
+		foreach (string getal in getallen)
 		{
 			if (getal != "-1") pijp.Add(int.Parse(getal));
 			else

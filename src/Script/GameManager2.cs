@@ -1639,7 +1639,7 @@ public partial class GameManager2 : MonoBehaviour
 		((Blokjescript)gameObject.GetComponent(typeof(Blokjescript))).nummer = kleurteller;
 		((Blokjescript)gameObject.GetComponent(typeof(Blokjescript))).startblokje = true;
 		gameObject.collider.enabled = true;
-		for (num = 0; num < pteller - 1; num++)
+		for (num = 0; num < pteller; num++)
 		{
 			if (puzzel[num] == -1)
 			{

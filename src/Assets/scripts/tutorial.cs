@@ -1235,7 +1235,7 @@ public partial class tutorial : MonoBehaviour
 		((Blokjescript)gameObject.GetComponent(typeof(Blokjescript))).nummer = kleurteller;
 		((Blokjescript)gameObject.GetComponent(typeof(Blokjescript))).startblokje = true;
 		gameObject.collider.enabled = true;
-		for (int k = 0; k < pteller - 1; k++)
+		for (int k = 0; k < pteller; k++)
 		{
 			if (puzzel[k] != -1)
 			{
