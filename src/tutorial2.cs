@@ -229,7 +229,7 @@ public partial class tutorial2 : MonoBehaviour {
 			if(hit.collider.gameObject.name == "reload")TekenPuzzel();
 			
 			if(hit.collider.gameObject.name == "hint"){
-				if(aantalhints == -99999){
+				if(aantalhints <= 0){
 					bordjehints.SetActive(true);
 					if(PlayerPrefs.HasKey("didlikefacebook"))knophintsfacebook.SetActive(false);
 				}else{

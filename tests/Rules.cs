@@ -24,6 +24,7 @@ public class Rules
 	public void EveryShippedPackOpens()
 	{
 		Spel s = new Spel(true);
+		PlayerPrefs.SetInt("aantalhints", 1000);
 		string[] packs = { "eigenpack1", "eigenpack2", "eigenpack3", "eigenpack7x7", "eigenpack8x8", "eigenpack9x9", "eigenpack10x10", "eigenpack11x11", "eigenpackextreme", "eigenpackkids" };
 		int[] aantallen = { 180, 180, 180, 144, 144, 144, 144, 144, 108, 144 };
 		for (int p = 0; p < packs.Length; p++)

@@ -356,7 +356,7 @@ public partial class GameManager2 : MonoBehaviour
 				}
 				if (hit.collider.gameObject.name == "hint")
 				{
-					if (aantalhints == -99999)
+					if (aantalhints <= 0)
 					{
 						bordjehints.SetActive(true);
 						if (PlayerPrefs.HasKey("didlikefacebook"))
@@ -1768,6 +1768,7 @@ public partial class GameManager2 : MonoBehaviour
 		aantalhintslabel.Commit();
 		lampje.SetActive(false);
 		bordjehints.SetActive(false);
+		PlayerPrefs.SetInt("aantalhints", aantalhints);
 	}
 
 	public virtual int GetGetal()
