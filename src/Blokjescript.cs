@@ -4,9 +4,9 @@ public class Blokjescript : UnityEngine.MonoBehaviour
 
 	public UnityEngine.GameObject particle;
 
-	public int xstart = new int();
+	public int xstart;
 
-	public int ystart = new int();
+	public int ystart;
 
 	public bool startblokje;
 
@@ -55,21 +55,21 @@ public class Blokjescript : UnityEngine.MonoBehaviour
 		if (vergroot)
 		{
 			float scalex = this.transform.localScale.x + UnityEngine.Time.deltaTime * s;
-			var _scrope0 = this.transform.localScale;
-			_scrope0.x = scalex;
-			this.transform.localScale = _scrope0;
+			var schaalx = this.transform.localScale;
+			schaalx.x = scalex;
+			this.transform.localScale = schaalx;
 			float scaley = this.transform.localScale.y + UnityEngine.Time.deltaTime * s;
-			var _scrope1 = this.transform.localScale;
-			_scrope1.y = scaley;
-			this.transform.localScale = _scrope1;
+			var schaaly = this.transform.localScale;
+			schaaly.y = scaley;
+			this.transform.localScale = schaaly;
 			if (this.transform.localScale.x <= scale.x)
 			{
 				s = -s;
 				this.transform.localScale = scale;
 				float zpos = this.transform.position.z + 1;
-				var _scrope2 = this.transform.position;
-				_scrope2.z = zpos;
-				this.transform.position = _scrope2;
+				var positie = this.transform.position;
+				positie.z = zpos;
+				this.transform.position = positie;
 				vergroot = false;
 			}
 
@@ -110,7 +110,7 @@ public class Blokjescript : UnityEngine.MonoBehaviour
 		int result;
 		if ((x_map >= 0) && (y_map >= 0) && (x_map < Globals.mapbreedte) && (y_map < Globals.mapbreedte))
 		{
-			result = (int) (Globals.scriptsmap[(y_map * Globals.mapbreedte) + x_map].nummer);
+			result = Globals.scriptsmap[(y_map * Globals.mapbreedte) + x_map].nummer;
 		}
 		else
 		{
@@ -141,9 +141,9 @@ public class Blokjescript : UnityEngine.MonoBehaviour
 		vergroot = true;
 		this.transform.localScale = scale;
 		float zpos = this.transform.position.z - 1;
-		var _scrope3 = this.transform.position;
-		_scrope3.z = zpos;
-		this.transform.position = _scrope3;
+		var positie = this.transform.position;
+		positie.z = zpos;
+		this.transform.position = positie;
 	}
 
 	public virtual void Main()
