@@ -91,7 +91,6 @@ public class scene3b2:MonoBehaviour
 	public void Update()
 	{
 
-		bool jaap=true;	
 		
 		//move camera to start
 		Vector3 positie=Camera.main.transform.position;
@@ -163,7 +162,7 @@ public class scene3b2:MonoBehaviour
 		{
 			ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			pos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-			if(touchknop==jaap)
+			if(touchknop)
 			{
 				hit.collider.transform.localScale=hit.collider.transform.localScale/1.2f;
 				touchknop=false;
@@ -215,9 +214,9 @@ public class scene3b2:MonoBehaviour
 		if(scroll==false && dc==0)if (hit.collider.gameObject.layer == LayerMask.NameToLayer("tegeltjes"))//en er is niets verschoven
 		{
 			audio.PlayOneShot(kliktegel);
-			string temptemp=((tk2dTextMesh)((Component)hit.collider.transform.Find("Label")).GetComponent(typeof(tk2dTextMesh))).text;
+			string tegelnummer=hit.collider.transform.Find("Label").GetComponent<tk2dTextMesh>().text;
 
-			Globals.puzzelnummer=int.Parse(temptemp)-1;
+			Globals.puzzelnummer=int.Parse(tegelnummer)-1;
 			if(Globals.aantallevels>1)Globals.puzzelnummer+=36*Globals.scherm;
 
 			if(PlayerPrefs.HasKey("Tutorial"))Application.LoadLevel("PuzzelScene2");
@@ -243,33 +242,32 @@ public class scene3b2:MonoBehaviour
 		if(dc > Globals.blokjew)//naar rechts achterwaards
 		{
 
-			float tempo = 0f;
-			tempo = witscrollbolletje.transform.position.x+afstand;
-			Vector3 V=witscrollbolletje.transform.position;
-			V.x = tempo;
-			witscrollbolletje.transform.position = V;
+			float bolx = witscrollbolletje.transform.position.x+afstand;
+			Vector3 bolpos=witscrollbolletje.transform.position;
+			bolpos.x = bolx;
+			witscrollbolletje.transform.position = bolpos;
 			Globals.scherm++;
 			if(Globals.scherm>=Globals.aantalschermen){
 				Globals.scherm--;
-				tempo = witscrollbolletje.transform.position.x-afstand;
-				V=witscrollbolletje.transform.position;
-				V.x = tempo;
-				witscrollbolletje.transform.position = V;
+				bolx = witscrollbolletje.transform.position.x-afstand;
+				bolpos=witscrollbolletje.transform.position;
+				bolpos.x = bolx;
+				witscrollbolletje.transform.position = bolpos;
 			}
 		}
 		if(dc < -bordwidth/4)
 		{
-			float tempo = witscrollbolletje.transform.position.x-afstand;
-			Vector3 V=witscrollbolletje.transform.position;
-			V.x = tempo;
-			witscrollbolletje.transform.position = V;
+			float bolx = witscrollbolletje.transform.position.x-afstand;
+			Vector3 bolpos=witscrollbolletje.transform.position;
+			bolpos.x = bolx;
+			witscrollbolletje.transform.position = bolpos;
 			Globals.scherm--;
 			if(Globals.scherm< 0){
 				Globals.scherm++;
-				tempo = witscrollbolletje.transform.position.x+afstand;
-				V=witscrollbolletje.transform.position;
-				V.x = tempo;
-				witscrollbolletje.transform.position = V;
+				bolx = witscrollbolletje.transform.position.x+afstand;
+				bolpos=witscrollbolletje.transform.position;
+				bolpos.x = bolx;
+				witscrollbolletje.transform.position = bolpos;
 			}
 		
 		}
@@ -303,9 +301,9 @@ public class scene3b2:MonoBehaviour
 		int i=0;
 		
 		Vector2 start = new Vector2();
-		start.x =-(Globals.uimapbreedte*Globals.blokjew)/2+Globals.blokjew/2;//linkerbovenhoek map //oeverschot
-		start.y =(Globals.uimapbreedte*Globals.blokjew)/2-Globals.blokjew/2;//linkerbovenhoek map//oeverschot
-		Vector2 oeverschot = new Vector2();
+		start.x =-(Globals.uimapbreedte*Globals.blokjew)/2+Globals.blokjew/2;//linkerbovenhoek map //overschot
+		start.y =(Globals.uimapbreedte*Globals.blokjew)/2-Globals.blokjew/2;//linkerbovenhoek map//overschot
+		Vector2 overschot = new Vector2();
 		float h = (width-bordwidth)/2;float v = (height-bordwidth)/2;
 
 		int aantalbreed = (int)Mathf.Round(h/Globals.blokjew+0.5f);
@@ -318,8 +316,8 @@ public class scene3b2:MonoBehaviour
 		int startY = aantalhoog;
 		int eindX = maxX-aantalbreed-1;
 		int eindY = maxY-aantalhoog-1;
-		oeverschot.x = start.x - (aantalbreed)*Globals.blokjew;
-		oeverschot.y = start.y + (aantalhoog)*Globals.blokjew;
+		overschot.x = start.x - (aantalbreed)*Globals.blokjew;
+		overschot.y = start.y + (aantalhoog)*Globals.blokjew;
 		
 		tegeltje.transform.localScale = new Vector3(s, s,1);
 		
@@ -335,13 +333,13 @@ public class scene3b2:MonoBehaviour
 			if(Globals.lockedpack){
 				
 				clone=(GameObject)Instantiate(tegeltje,positie,transform.rotation);
-				labeltext = ((tk2dTextMesh)((Component)clone.transform.Find("Label")).GetComponent(typeof(tk2dTextMesh)));
-				((Component)labeltext).active = true;
+				labeltext = clone.transform.Find("Label").GetComponent<tk2dTextMesh>();
+				labeltext.active = true;
 				if(lockcheck)
 				{
 					clone.GetComponent<tk2dSprite>().SetSprite("icoontjelock");
 					clone.gameObject.layer = LayerMask.NameToLayer("locked");
-					((Component)labeltext).active=false;
+					labeltext.active=false;
 				}
 				else if(Globals.records[aantaltegeltjes] != 0)clone.GetComponent<tk2dSprite>().SetSprite("icoontje3");
 				else clone.GetComponent<tk2dSprite>().SetSprite("icoontje0");
@@ -353,8 +351,8 @@ public class scene3b2:MonoBehaviour
 			else{
 				
 				clone=(GameObject)Instantiate(tegeltje,positie,transform.rotation);
-				labeltext = ((tk2dTextMesh)((Component)clone.transform.Find("Label")).GetComponent(typeof(tk2dTextMesh)));
-				((Component)labeltext).active = true;
+				labeltext = clone.transform.Find("Label").GetComponent<tk2dTextMesh>();
+				labeltext.active = true;
 				if(Globals.aantallevels>1)labeltext.text = (aantaltegeltjes%36+1).ToString();
 				else labeltext.text = (aantaltegeltjes+1).ToString();
 				labeltext.Commit();
@@ -440,12 +438,10 @@ public class scene3b2:MonoBehaviour
 	public void UpdateTegeltjes(int t)
 	{
 		
-		int maxinscherm;
 	
 		foreach(GameObject tegel in tegeltjeslijst){
-			maxinscherm=0;
 			if(t<=249)tegel.SetActive(true);
-			labeltext = ((tk2dTextMesh)((Component)tegel.transform.Find("Label")).GetComponent(typeof(tk2dTextMesh)));
+			labeltext = tegel.transform.Find("Label").GetComponent<tk2dTextMesh>();
 			labeltext.text = (t+1).ToString();
 			labeltext.Commit();
 			t++;

@@ -363,7 +363,6 @@ public class scene2b : MonoBehaviour
 	void Update ()
 	{
 	    
-		bool multi_touch = true;
 		
 		Vector3 pos = new Vector3();
 		if(introscroll)
@@ -427,7 +426,7 @@ public class scene2b : MonoBehaviour
 			ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			pos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 			
-			if(touchknop == multi_touch)
+			if(touchknop)
 			{
 				
 				
