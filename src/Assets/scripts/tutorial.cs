@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -224,7 +223,7 @@ public partial class tutorial : MonoBehaviour
 			knoprechts.collider.enabled = false;
 			knoplinks.collider.enabled = false;
 		}
-		Debug.Log(RuntimeServices.op_Addition("speeltijd ", speeltijd));
+		Debug.Log("speeltijd " + speeltijd);
 		Globals.LoadRecords();
 		TextAsset textAsset = (TextAsset)Resources.Load(tutorialpack, typeof(TextAsset));
 		puzzelstring = textAsset.text;
@@ -576,7 +575,7 @@ public partial class tutorial : MonoBehaviour
 				teller = blokjescript.id;
 				if (blokjescript.startblokje)
 				{
-					Debug.Log(RuntimeServices.op_Addition("spriteslist ", Globals.spriteslist.Count));
+					Debug.Log("spriteslist " + Globals.spriteslist.Count);
 					if (Globals.spriteslist.Count == 1)
 					{
 						xmap = blokjescript.xstart;
@@ -622,7 +621,7 @@ public partial class tutorial : MonoBehaviour
 			Globals.spriteslist[num2].color = new Color(1f, 1f, 1f, alpha);
 			num2++;
 		}
-		Debug.Log(RuntimeServices.op_Addition("scriptlist count na zooi ", Globals.scriptslist.Count));
+		Debug.Log("scriptlist count na zooi " + Globals.scriptslist.Count);
 	}
 
 	public virtual void CheckPuzzelOpgelost()
@@ -692,7 +691,7 @@ public partial class tutorial : MonoBehaviour
 				}
 				eindbovenlabel.text = text;
 				eindbovenlabel.Commit();
-				eindonderlabel.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("PUZZLE SOLVED\n", "IN "), (aantalmoves + 1).ToString()), " MOVES");
+				eindonderlabel.text = "PUZZLE SOLVED\nIN " + (aantalmoves + 1).ToString() + " MOVES";
 				eindonderlabel.Commit();
 				Globals.SaveRecords();
 				foreach (tk2dSprite spritem2 in Globals.spriteslist)
@@ -769,7 +768,7 @@ public partial class tutorial : MonoBehaviour
 			index++;
 		}
 		Globals.mapbreedte = GetGetal();
-		Debug.Log(RuntimeServices.op_Addition("mapbreedte bij tekenlevel1keer ", Globals.mapbreedte));
+		Debug.Log("mapbreedte bij tekenlevel1keer " + Globals.mapbreedte);
 		index = 0;
 		float x = Camera.main.ScreenToWorldPoint(new Vector2((float)Screen.width, (float)Screen.height)).x;
 		float y = Camera.main.ScreenToWorldPoint(new Vector2((float)Screen.width, (float)Screen.height)).y;
@@ -813,7 +812,7 @@ public partial class tutorial : MonoBehaviour
 		Vector2 vector = new Vector2(0f, 0f);
 		vector.x = (float)(-Globals.mapbreedte * Globals.blokjew) / 2f + (float)Globals.blokjew / 2f;
 		vector.y = (float)(Globals.mapbreedte * Globals.blokjew) / 2f - (float)Globals.blokjew / 2f;
-		Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition("linkerbordhoek.y ", vector.y), Globals.blokjew / 2));
+		Debug.Log("linkerbordhoek.y " + vector.y + Globals.blokjew / 2);
 		for (num7 = 0; num7 < Globals.mapbreedte * Globals.mapbreedte; num7++)
 		{
 			position = new Vector3(vector.x + (float)(num7 % Globals.mapbreedte * Globals.blokjew), vector.y - Mathf.FloorToInt(num7 / Globals.mapbreedte) * Globals.blokjew, 10f);
@@ -879,7 +878,7 @@ public partial class tutorial : MonoBehaviour
 		HutongGames.PlayMaker.FsmVariables.GlobalVariables.GetFsmVector3("decx").Value = new Vector3(-Globals.blokjew, 0f, 0f);
 		HutongGames.PlayMaker.FsmVariables.GlobalVariables.GetFsmVector3("incy").Value = new Vector3(0f, (float)Globals.blokjew, 0f);
 		HutongGames.PlayMaker.FsmVariables.GlobalVariables.GetFsmVector3("decy").Value = new Vector3(0f, -Globals.blokjew, 0f);
-		Debug.Log(RuntimeServices.op_Addition("blokjew ", Globals.blokjew));
+		Debug.Log("blokjew " + Globals.blokjew);
 	}
 
 	public virtual void TekenLevel1keerrrr()
@@ -891,7 +890,7 @@ public partial class tutorial : MonoBehaviour
 			index++;
 		}
 		Globals.mapbreedte = GetGetal();
-		Debug.Log(RuntimeServices.op_Addition("mapbreedte bij tekenlevel1keer ", Globals.mapbreedte));
+		Debug.Log("mapbreedte bij tekenlevel1keer " + Globals.mapbreedte);
 		index = 0;
 		float x = Camera.main.ScreenToWorldPoint(new Vector2((float)Screen.width, (float)Screen.height)).x;
 		float y = Camera.main.ScreenToWorldPoint(new Vector2((float)Screen.width, (float)Screen.height)).y;
@@ -934,7 +933,7 @@ public partial class tutorial : MonoBehaviour
 		Vector2 vector = new Vector2(0f, 0f);
 		vector.x = (float)(-Globals.mapbreedte * Globals.blokjew) / 2f + (float)Globals.blokjew / 2f;
 		vector.y = (float)(Globals.mapbreedte * Globals.blokjew) / 2f - (float)Globals.blokjew / 2f;
-		Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition("linkerbordhoek.y ", vector.y), Globals.blokjew / 2));
+		Debug.Log("linkerbordhoek.y " + vector.y + Globals.blokjew / 2);
 		for (num6 = 0; num6 < Globals.mapbreedte * Globals.mapbreedte; num6++)
 		{
 			position = new Vector3(vector.x + (float)(num6 % Globals.mapbreedte * Globals.blokjew), vector.y - Mathf.FloorToInt(num6 / Globals.mapbreedte) * Globals.blokjew, 10f);
@@ -963,7 +962,7 @@ public partial class tutorial : MonoBehaviour
 		HutongGames.PlayMaker.FsmVariables.GlobalVariables.GetFsmVector3("decx").Value = new Vector3(-Globals.blokjew, 0f, 0f);
 		HutongGames.PlayMaker.FsmVariables.GlobalVariables.GetFsmVector3("incy").Value = new Vector3(0f, (float)Globals.blokjew, 0f);
 		HutongGames.PlayMaker.FsmVariables.GlobalVariables.GetFsmVector3("decy").Value = new Vector3(0f, -Globals.blokjew, 0f);
-		Debug.Log(RuntimeServices.op_Addition("blokjew ", Globals.blokjew));
+		Debug.Log("blokjew " + Globals.blokjew);
 	}
 
 	public virtual void GeefHint2()
@@ -1057,7 +1056,7 @@ public partial class tutorial : MonoBehaviour
 						Globals.spriteslist[num].color = new Color(1f, 1f, 1f, alpha);
 						num++;
 					}
-					Debug.Log(RuntimeServices.op_Addition("scriptlist count na zooi ", Globals.scriptslist.Count));
+					Debug.Log("scriptlist count na zooi " + Globals.scriptslist.Count);
 				}
 			}
 			Globals.SetArrays(num2);
@@ -1071,7 +1070,7 @@ public partial class tutorial : MonoBehaviour
 			Globals.scriptslist.Add(Globals.scriptsmap[num6]);
 			num5++;
 		}
-		Debug.Log(RuntimeServices.op_Addition("spriteslist count ", Globals.spriteslist.Count));
+		Debug.Log("spriteslist count " + Globals.spriteslist.Count);
 		CheckPuzzelOpgelost();
 	}
 
@@ -1145,7 +1144,7 @@ public partial class tutorial : MonoBehaviour
 						Globals.spriteslist[num6].color = new Color(1f, 1f, 1f, alpha);
 						num6++;
 					}
-					Debug.Log(RuntimeServices.op_Addition("scriptlist count na zooi ", Globals.scriptslist.Count));
+					Debug.Log("scriptlist count na zooi " + Globals.scriptslist.Count);
 				}
 			}
 			Globals.blokjesmap[num3].gameObject.collider.enabled = false;
@@ -1204,12 +1203,12 @@ public partial class tutorial : MonoBehaviour
 			index++;
 		}
 		num = GetGetal();
-		Debug.Log(RuntimeServices.op_Addition("mapbreedte ", num));
+		Debug.Log("mapbreedte " + num);
 		if (num != Globals.mapbreedte)
 		{
 			Globals.mapbreedte = num;
-			Debug.Log(RuntimeServices.op_Addition("getal ", num));
-			Debug.Log(RuntimeServices.op_Addition("mapbreedte ", Globals.mapbreedte));
+			Debug.Log("getal " + num);
+			Debug.Log("mapbreedte " + Globals.mapbreedte);
 			Application.LoadLevel("PuzzelScene");
 		}
 		ZetIndex(1, 59);
@@ -1320,12 +1319,12 @@ public partial class tutorial : MonoBehaviour
 			index++;
 		}
 		num = GetGetal();
-		Debug.Log(RuntimeServices.op_Addition("mapbreedte ", num));
+		Debug.Log("mapbreedte " + num);
 		if (num != Globals.mapbreedte)
 		{
 			Globals.mapbreedte = num;
-			Debug.Log(RuntimeServices.op_Addition("getal ", num));
-			Debug.Log(RuntimeServices.op_Addition("mapbreedte ", Globals.mapbreedte));
+			Debug.Log("getal " + num);
+			Debug.Log("mapbreedte " + Globals.mapbreedte);
 			Application.LoadLevel("PuzzelScene");
 		}
 		ZetIndex(1, 59);
