@@ -289,7 +289,7 @@ public partial class GameManager2 : MonoBehaviour
 						{
 							Globals.puzzelnummer = 0;
 						}
-						if (!(Time.timeSinceLevelLoad <= (float)maxtijd) && Globals.puzzelopgelost)
+						if (!(Time.timeSinceLevelLoad <= maxtijd) && Globals.puzzelopgelost)
 						{
 							AdmobAd.Instance().ShowInterstitialAd();
 							interstitialloaded = false;
@@ -418,8 +418,8 @@ public partial class GameManager2 : MonoBehaviour
 	public virtual void MouseDown(Vector3 pos)
 	{
 		Debug.Log("hoi hoi");
-		xmap = (int)Mathf.Round(pos.x / (float)Globals.blokjew + (float)Globals.mapbreedte / 2f - (float)(Globals.blokjew / 2));
-		ymap = (int)Mathf.Round(0f - pos.y / (float)Globals.blokjew + (float)Globals.mapbreedte / 2f - (float)(Globals.blokjew / 2));
+		xmap = (int)Mathf.Round(pos.x / Globals.blokjew + Globals.mapbreedte / 2f - Globals.blokjew / 2);
+		ymap = (int)Mathf.Round(-pos.y / Globals.blokjew + Globals.mapbreedte / 2f - Globals.blokjew / 2);
 		pathgetekend = false;
 		if (xmap >= 0 && ymap >= 0 && xmap < Globals.mapbreedte && ymap < Globals.mapbreedte)
 		{
@@ -493,8 +493,8 @@ public partial class GameManager2 : MonoBehaviour
 	{
 		int num = default(int);
 		newmousepos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-		targetxmap = (int)Mathf.Round(newmousepos.x / (float)Globals.blokjew + (float)Globals.mapbreedte / 2f - (float)(Globals.blokjew / 2));
-		targetymap = (int)Mathf.Round(0f - newmousepos.y / (float)Globals.blokjew + (float)Globals.mapbreedte / 2f - (float)(Globals.blokjew / 2));
+		targetxmap = (int)Mathf.Round(newmousepos.x / Globals.blokjew + Globals.mapbreedte / 2f - Globals.blokjew / 2);
+		targetymap = (int)Mathf.Round(-newmousepos.y / Globals.blokjew + Globals.mapbreedte / 2f - Globals.blokjew / 2);
 		if ((targetxmap != xmap || targetymap != ymap) && !pathgetekend)
 		{
 			stop = false;
@@ -509,7 +509,7 @@ public partial class GameManager2 : MonoBehaviour
 				if (!(num2 <= 0f))
 				{
 					num = 0;
-					while ((float)num <= num2)
+					while (num <= num2)
 					{
 						GetblokjeScript(xmap, ymap);
 						if (stop)
@@ -527,7 +527,7 @@ public partial class GameManager2 : MonoBehaviour
 								Setblokje(xmap, ymap);
 							}
 						}
-						if (!((float)num >= num2))
+						if (!(num >= num2))
 						{
 							GetblokjeScript(xmap + 1, ymap);
 							if (stop)
@@ -557,7 +557,7 @@ public partial class GameManager2 : MonoBehaviour
 				if (!(num2 >= 0f))
 				{
 					num = 0;
-					while ((float)num >= num2)
+					while (num >= num2)
 					{
 						GetblokjeScript(xmap, ymap);
 						if (stop)
@@ -575,7 +575,7 @@ public partial class GameManager2 : MonoBehaviour
 								Setblokje(xmap, ymap);
 							}
 						}
-						if ((float)num == num2)
+						if (num == num2)
 						{
 							break;
 						}
@@ -593,7 +593,7 @@ public partial class GameManager2 : MonoBehaviour
 							Setblokje(xmap - 1, ymap);
 						}
 						xmap--;
-						num4 += 0f - num6;
+						num4 += -num6;
 						GetblokjeScript(xmap, (int)Mathf.Round(num4));
 						if (blokjescript == null || blokjescript.startblokje)
 						{
@@ -610,7 +610,7 @@ public partial class GameManager2 : MonoBehaviour
 				if (!(num3 <= 0f))
 				{
 					num = 0;
-					while ((float)num <= num3)
+					while (num <= num3)
 					{
 						GetblokjeScript(xmap, ymap);
 						if (stop)
@@ -628,7 +628,7 @@ public partial class GameManager2 : MonoBehaviour
 								Setblokje(xmap, ymap);
 							}
 						}
-						if ((float)num == num3)
+						if (num == num3)
 						{
 							break;
 						}
@@ -659,7 +659,7 @@ public partial class GameManager2 : MonoBehaviour
 				if (!(num3 >= 0f))
 				{
 					num = 0;
-					while ((float)num >= num3)
+					while (num >= num3)
 					{
 						GetblokjeScript(xmap, ymap);
 						if (stop)
@@ -677,7 +677,7 @@ public partial class GameManager2 : MonoBehaviour
 								Setblokje(xmap, ymap);
 							}
 						}
-						if ((float)num == num3)
+						if (num == num3)
 						{
 							break;
 						}
@@ -695,7 +695,7 @@ public partial class GameManager2 : MonoBehaviour
 							Setblokje(xmap, ymap - 1);
 						}
 						ymap--;
-						num5 += 0f - num6;
+						num5 += -num6;
 						GetblokjeScript((int)Mathf.Round(num5), ymap);
 						if (blokjescript == null || blokjescript.startblokje)
 						{
@@ -873,7 +873,7 @@ public partial class GameManager2 : MonoBehaviour
 				ster1.SetActive(true);
 				ster2.SetActive(false);
 				ster3.SetActive(false);
-				if ((float)(aantalmoves + 1) <= (float)minimummoves * 1.2f)
+				if (aantalmoves + 1 <= minimummoves * 1.2f)
 				{
 					text = "VERY NICE!";
 					ster2.SetActive(true);
@@ -890,7 +890,7 @@ public partial class GameManager2 : MonoBehaviour
 				Globals.SaveRecords();
 				int num4 = default(int);
 				num2 = 0f;
-				num3 = 0.8f / (float)Globals.scriptsmap.Count;
+				num3 = 0.8f / Globals.scriptsmap.Count;
 				for (int i = 0; i < Globals.mapbreedte; i++)
 				{
 					num4 = 0;
@@ -928,7 +928,7 @@ public partial class GameManager2 : MonoBehaviour
 			audio.PlayOneShot(joingeluid);
 			aantalmoves++;
 			num2 = 0f;
-			num3 = 0.2f / (float)Globals.scriptslist.Count;
+			num3 = 0.2f / Globals.scriptslist.Count;
 			foreach (Blokjescript item3 in Globals.scriptslist)
 			{
 				item3.Animeer(num2, 2f);
@@ -956,18 +956,18 @@ public partial class GameManager2 : MonoBehaviour
 		Globals.scriptslist.Add(blokjescript);
 		Globals.spriteslist.Add(spritescript);
 		Debug.Log("scriptslist.Count " + Globals.scriptslist.Count);
-		int value = ((Blokjescript)Globals.scriptslist[teller - 1].GetComponent(typeof(Blokjescript))).xstart;
-		int value2 = ((Blokjescript)Globals.scriptslist[teller - 1].GetComponent(typeof(Blokjescript))).ystart;
+		int value = Globals.scriptslist[teller - 1].xstart;
+		int value2 = Globals.scriptslist[teller - 1].ystart;
 		Debug.Log("x1 " + value);
 		Debug.Log("y1 " + value2);
-		int num = ((Blokjescript)Globals.scriptslist[teller].GetComponent(typeof(Blokjescript))).xstart;
-		int num2 = ((Blokjescript)Globals.scriptslist[teller].GetComponent(typeof(Blokjescript))).ystart;
+		int num = Globals.scriptslist[teller].xstart;
+		int num2 = Globals.scriptslist[teller].ystart;
 		int num3 = default(int);
 		int num4 = default(int);
 		if (Globals.scriptslist.Count >= 3)
 		{
-			num3 = ((Blokjescript)Globals.scriptslist[teller - 2].GetComponent(typeof(Blokjescript))).xstart;
-			num4 = ((Blokjescript)Globals.scriptslist[teller - 2].GetComponent(typeof(Blokjescript))).ystart;
+			num3 = Globals.scriptslist[teller - 2].xstart;
+			num4 = Globals.scriptslist[teller - 2].ystart;
 		}
 		BerekenTussenPijpen(num3, num4, value, value2, num, num2);
 	}
@@ -980,116 +980,116 @@ public partial class GameManager2 : MonoBehaviour
 			{
 				if (x2 == x1)
 				{
-					((Blokjescript)Globals.scriptslist[teller - 1].GetComponent(typeof(Blokjescript))).SetSprite(x1, y1, "pipe krom 3");
+					Globals.scriptslist[teller - 1].SetSprite(x1, y1, "pipe krom 3");
 				}
 				if (y2 == y1)
 				{
-					((Blokjescript)Globals.scriptslist[0].GetComponent(typeof(Blokjescript))).SetSprite(x1, y1, "pipe krom 1");
+					Globals.scriptslist[0].SetSprite(x1, y1, "pipe krom 1");
 				}
 			}
 			if (x2 < x0 && y2 < y0)
 			{
 				if (y2 == y1)
 				{
-					((Blokjescript)Globals.scriptslist[teller - 1].GetComponent(typeof(Blokjescript))).SetSprite(x1, y1, "pipe krom 2");
+					Globals.scriptslist[teller - 1].SetSprite(x1, y1, "pipe krom 2");
 				}
 				if (x2 == x1)
 				{
-					((Blokjescript)Globals.scriptslist[0].GetComponent(typeof(Blokjescript))).SetSprite(x1, y1, "pipe krom 4");
+					Globals.scriptslist[0].SetSprite(x1, y1, "pipe krom 4");
 				}
 			}
 			if (x2 > x0 && y2 > y0)
 			{
 				if (x2 == x1)
 				{
-					((Blokjescript)Globals.scriptslist[teller - 1].GetComponent(typeof(Blokjescript))).SetSprite(x1, y1, "pipe krom 2");
+					Globals.scriptslist[teller - 1].SetSprite(x1, y1, "pipe krom 2");
 				}
 				if (y2 == y1)
 				{
-					((Blokjescript)Globals.scriptslist[teller - 1].GetComponent(typeof(Blokjescript))).SetSprite(x1, y1, "pipe krom 4");
+					Globals.scriptslist[teller - 1].SetSprite(x1, y1, "pipe krom 4");
 				}
 			}
 			if (x2 < x0 && y2 > y0)
 			{
 				if (y2 == y1)
 				{
-					((Blokjescript)Globals.scriptslist[teller - 1].GetComponent(typeof(Blokjescript))).SetSprite(x1, y1, "pipe krom 3");
+					Globals.scriptslist[teller - 1].SetSprite(x1, y1, "pipe krom 3");
 				}
 				if (x2 == x1)
 				{
-					((Blokjescript)Globals.scriptslist[teller - 1].GetComponent(typeof(Blokjescript))).SetSprite(x1, y1, "pipe krom 1");
+					Globals.scriptslist[teller - 1].SetSprite(x1, y1, "pipe krom 1");
 				}
 			}
 		}
 		if (x2 == x0)
 		{
-			((Blokjescript)Globals.scriptslist[teller - 1].GetComponent(typeof(Blokjescript))).SetSprite(x1, y1, "pipe vertikaal");
+			Globals.scriptslist[teller - 1].SetSprite(x1, y1, "pipe vertikaal");
 		}
 		if (y2 == y0)
 		{
-			((Blokjescript)Globals.scriptslist[teller - 1].GetComponent(typeof(Blokjescript))).SetSprite(x1, y1, "pipe horizontaal");
+			Globals.scriptslist[teller - 1].SetSprite(x1, y1, "pipe horizontaal");
 		}
 		int value = default(int);
 		int value2 = default(int);
 		if (x2 < x1)
 		{
-			((Blokjescript)Globals.scriptslist[teller].GetComponent(typeof(Blokjescript))).SetSprite(x2, y2, "pipe horizontaal");
+			Globals.scriptslist[teller].SetSprite(x2, y2, "pipe horizontaal");
 			if (teller == 1)
 			{
-				value = ((Blokjescript)Globals.scriptslist[0].GetComponent(typeof(Blokjescript))).xstart;
-				value2 = ((Blokjescript)Globals.scriptslist[0].GetComponent(typeof(Blokjescript))).ystart;
-				((Blokjescript)Globals.scriptslist[0].GetComponent(typeof(Blokjescript))).SetSprite(value, value2, "start4");
+				value = Globals.scriptslist[0].xstart;
+				value2 = Globals.scriptslist[0].ystart;
+				Globals.scriptslist[0].SetSprite(value, value2, "start4");
 			}
 		}
 		if (x2 > x1)
 		{
-			((Blokjescript)Globals.scriptslist[teller].GetComponent(typeof(Blokjescript))).SetSprite(x2, y2, "pipe horizontaal");
+			Globals.scriptslist[teller].SetSprite(x2, y2, "pipe horizontaal");
 			if (teller == 1)
 			{
-				value = ((Blokjescript)Globals.scriptslist[0].GetComponent(typeof(Blokjescript))).xstart;
-				value2 = ((Blokjescript)Globals.scriptslist[0].GetComponent(typeof(Blokjescript))).ystart;
-				((Blokjescript)Globals.scriptslist[0].GetComponent(typeof(Blokjescript))).SetSprite(value, value2, "start2");
+				value = Globals.scriptslist[0].xstart;
+				value2 = Globals.scriptslist[0].ystart;
+				Globals.scriptslist[0].SetSprite(value, value2, "start2");
 			}
 		}
 		if (y2 > y1)
 		{
-			((Blokjescript)Globals.scriptslist[teller].GetComponent(typeof(Blokjescript))).SetSprite(x2, y2, "pipe vertikaal");
+			Globals.scriptslist[teller].SetSprite(x2, y2, "pipe vertikaal");
 			if (teller == 1)
 			{
-				value = ((Blokjescript)Globals.scriptslist[0].GetComponent(typeof(Blokjescript))).xstart;
-				value2 = ((Blokjescript)Globals.scriptslist[0].GetComponent(typeof(Blokjescript))).ystart;
-				((Blokjescript)Globals.scriptslist[0].GetComponent(typeof(Blokjescript))).SetSprite(value, value2, "start3");
+				value = Globals.scriptslist[0].xstart;
+				value2 = Globals.scriptslist[0].ystart;
+				Globals.scriptslist[0].SetSprite(value, value2, "start3");
 			}
 		}
 		if (y2 < y1)
 		{
-			((Blokjescript)Globals.scriptslist[teller].GetComponent(typeof(Blokjescript))).SetSprite(x2, y2, "pipe vertikaal");
+			Globals.scriptslist[teller].SetSprite(x2, y2, "pipe vertikaal");
 			if (teller == 1)
 			{
-				value = ((Blokjescript)Globals.scriptslist[0].GetComponent(typeof(Blokjescript))).xstart;
-				value2 = ((Blokjescript)Globals.scriptslist[0].GetComponent(typeof(Blokjescript))).ystart;
-				((Blokjescript)Globals.scriptslist[0].GetComponent(typeof(Blokjescript))).SetSprite(value, value2, "start1");
+				value = Globals.scriptslist[0].xstart;
+				value2 = Globals.scriptslist[0].ystart;
+				Globals.scriptslist[0].SetSprite(value, value2, "start1");
 			}
 		}
 		Debug.Log("b");
-		if (((Blokjescript)Globals.scriptslist[teller].GetComponent(typeof(Blokjescript))).startblokje)
+		if (Globals.scriptslist[teller].startblokje)
 		{
 			Debug.Log("st");
 			if (x2 > x1)
 			{
-				((Blokjescript)Globals.scriptslist[0].GetComponent(typeof(Blokjescript))).SetSprite(x2, y2, "start4");
+				Globals.scriptslist[0].SetSprite(x2, y2, "start4");
 			}
 			if (x2 < x1)
 			{
-				((Blokjescript)Globals.scriptslist[0].GetComponent(typeof(Blokjescript))).SetSprite(x2, y2, "start2");
+				Globals.scriptslist[0].SetSprite(x2, y2, "start2");
 			}
 			if (y2 < y1)
 			{
-				((Blokjescript)Globals.scriptslist[0].GetComponent(typeof(Blokjescript))).SetSprite(x2, y2, "start3");
+				Globals.scriptslist[0].SetSprite(x2, y2, "start3");
 			}
 			if (y2 > y1)
 			{
-				((Blokjescript)Globals.scriptslist[0].GetComponent(typeof(Blokjescript))).SetSprite(x2, y2, "start1");
+				Globals.scriptslist[0].SetSprite(x2, y2, "start1");
 			}
 		}
 	}
@@ -1124,21 +1124,21 @@ public partial class GameManager2 : MonoBehaviour
 			num5 = num2;
 		}
 		Globals.blokjew = num5 / Globals.mapbreedte;
-		float x = ((tk2dBaseSprite)(tk2dSprite)eentje.GetComponent(typeof(tk2dSprite))).GetBounds().size.x;
-		float num7 = (float)Globals.blokjew / x;
+		float x = eentje.GetComponent<tk2dSprite>().GetBounds().size.x;
+		float num7 = Globals.blokjew / x;
 		eentje.transform.localScale = new Vector3(num7, num7, 1f);
 		if (Globals.blokjesmap.Count > 0)
 		{
 			foreach (GameObject item in Globals.blokjesmap)
 			{
-				UnityEngine.Object.Destroy(item);
+				Destroy(item);
 			}
 		}
 		if (Globals.achtergrondblokjesmap.Count > 0)
 		{
 			foreach (GameObject item2 in Globals.achtergrondblokjesmap)
 			{
-				UnityEngine.Object.Destroy(item2);
+				Destroy(item2);
 			}
 		}
 		Globals.achtergrondblokjesmap.Clear();
@@ -1147,56 +1147,56 @@ public partial class GameManager2 : MonoBehaviour
 		Globals.blokjesmap.Clear();
 		Vector3 vector = default(Vector3);
 		Vector2 vector2 = default(Vector2);
-		vector2.x = (float)(-(Globals.mapbreedte * Globals.blokjew) / 2) + (float)Globals.blokjew / 2f;
-		vector2.y = (float)(Globals.mapbreedte * Globals.blokjew / 2) - (float)Globals.blokjew / 2f;
-		Debug.Log("linkerbordhoek.y " + vector2.y + (float)(Globals.blokjew / 2));
+		vector2.x = -(Globals.mapbreedte * Globals.blokjew) / 2 + Globals.blokjew / 2f;
+		vector2.y = Globals.mapbreedte * Globals.blokjew / 2 - Globals.blokjew / 2f;
+		Debug.Log("linkerbordhoek.y " + vector2.y + Globals.blokjew / 2);
 		for (int i = 0; i < Globals.mapbreedte * Globals.mapbreedte; i++)
 		{
-			vector = new Vector3(vector2.x + (float)(i % Globals.mapbreedte * Globals.blokjew), vector2.y - (float)Mathf.FloorToInt(i / Globals.mapbreedte) * (float)Globals.blokjew, 10f);
-			clone = (GameObject)UnityEngine.Object.Instantiate(eentje, vector, base.transform.rotation);
-			Globals.spritesmap.Add((tk2dSprite)clone.GetComponent(typeof(tk2dSprite)));
-			Globals.scriptsmap.Add((Blokjescript)clone.GetComponent(typeof(Blokjescript)));
+			vector = new Vector3(vector2.x + (i % Globals.mapbreedte * Globals.blokjew), vector2.y - Mathf.FloorToInt(i / Globals.mapbreedte) * Globals.blokjew, 10f);
+			clone = (GameObject)Instantiate(eentje, vector, transform.rotation);
+			Globals.spritesmap.Add(clone.GetComponent<tk2dSprite>());
+			Globals.scriptsmap.Add(clone.GetComponent<Blokjescript>());
 			clone.collider.enabled = false;
-			((tk2dSprite)clone.GetComponent(typeof(tk2dSprite))).color = new Color(1f, 1f, 1f, 0f);
+			clone.GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
 			Globals.blokjesmap.Add(clone);
 		}
 		eentje_achtergrond.transform.localScale = new Vector3(num7, num7, 1f);
 		Vector2 vector3 = default(Vector2);
 		num6 = (num2 - num5) / 2f;
 		float num10 = (num3 - num5) / 2f;
-		int num11 = (int)Mathf.Round(num6 / (float)Globals.blokjew + 0.5f);
-		int num12 = (int)Mathf.Round(num10 / (float)Globals.blokjew + 0.5f);
+		int num11 = (int)Mathf.Round(num6 / Globals.blokjew + 0.5f);
+		int num12 = (int)Mathf.Round(num10 / Globals.blokjew + 0.5f);
 		int num13 = num11 * 2 + Globals.mapbreedte;
 		int num14 = num12 * 2 + Globals.mapbreedte;
 		int num15 = num11;
 		int num16 = num12;
 		int num17 = num13 - num11 - 1;
 		int num18 = num14 - num12 - 1;
-		vector3.x = vector2.x - (float)(num11 * Globals.blokjew);
-		vector3.y = vector2.y + (float)(num12 * Globals.blokjew);
+		vector3.x = vector2.x - (num11 * Globals.blokjew);
+		vector3.y = vector2.y + (num12 * Globals.blokjew);
 		for (int i = 0; i < num14; i++)
 		{
 			for (int j = 0; j < num13; j++)
 			{
-				vector = new Vector3(vector3.x + (float)j * (float)Globals.blokjew, vector3.y - (float)i * (float)Globals.blokjew, 12f);
+				vector = new Vector3(vector3.x + j * Globals.blokjew, vector3.y - i * Globals.blokjew, 12f);
 				if (j >= num15 && i >= num16 && j <= num17 && i <= num18)
 				{
-					((tk2dSprite)eentje_achtergrond.GetComponent(typeof(tk2dSprite))).SetSprite("platje6 h 180");
-					((tk2dSprite)eentje_achtergrond.GetComponent(typeof(tk2dSprite))).color = new Color(1f, 1f, 1f, 1f);
-					clone = (GameObject)UnityEngine.Object.Instantiate(eentje_achtergrond, vector, base.transform.rotation);
+					eentje_achtergrond.GetComponent<tk2dSprite>().SetSprite("platje6 h 180");
+					eentje_achtergrond.GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 1f);
+					clone = (GameObject)Instantiate(eentje_achtergrond, vector, transform.rotation);
 					Globals.achtergrondblokjesmap.Add(clone);
 				}
 			}
 		}
-		num7 = (num5 + (float)(Globals.blokjew * 2)) / balkonder.renderer.bounds.size.x;
+		num7 = (num5 + (Globals.blokjew * 2)) / balkonder.renderer.bounds.size.x;
 		float num19 = balkonder.renderer.bounds.size.y / 2f;
-		float num20 = 0f - num5 / 2f * 1f - num19;
+		float num20 = -num5 / 2f * 1f - num19;
 		balkonder.transform.position = new Vector3(balkonder.transform.position.x, num20, balkonder.transform.position.z);
 		float num21 = num5 / 2f * 1f + num19;
 		balkboven.transform.position = new Vector3(balkboven.transform.position.x, num21, balkboven.transform.position.z);
 		float num22 = num5 / 2f + (num3 - num5) * 0.16f;
 		puzzelnummerlabel.transform.position = new Vector3(puzzelnummerlabel.transform.position.x, num22, puzzelnummerlabel.transform.position.z);
-		float num23 = 0f - num5 / 2f - (num3 - num5) * 0.2f;
+		float num23 = -num5 / 2f - (num3 - num5) * 0.2f;
 		knoppen.transform.position = new Vector3(knoppen.transform.position.x, num23, knoppen.transform.position.z);
 	}
 
@@ -1226,7 +1226,7 @@ public partial class GameManager2 : MonoBehaviour
 				}
 				num3++;
 			}
-			else if (((Blokjescript)((GameObject)Globals.blokjesmap[num4]).GetComponent(typeof(Blokjescript))).nummer != num3)
+			else if (Globals.blokjesmap[num4].GetComponent<Blokjescript>().nummer != num3)
 			{
 				break;
 			}
@@ -1300,34 +1300,34 @@ public partial class GameManager2 : MonoBehaviour
 			Globals.scriptslist.Add(Globals.scriptsmap[num4]);
 			if (Globals.scriptslist.Count >= 2)
 			{
-				value = ((Blokjescript)Globals.scriptslist[teller - 1].GetComponent(typeof(Blokjescript))).xstart;
-				value2 = ((Blokjescript)Globals.scriptslist[teller - 1].GetComponent(typeof(Blokjescript))).ystart;
-				value3 = ((Blokjescript)Globals.scriptslist[teller].GetComponent(typeof(Blokjescript))).xstart;
-				value4 = ((Blokjescript)Globals.scriptslist[teller].GetComponent(typeof(Blokjescript))).ystart;
+				value = Globals.scriptslist[teller - 1].xstart;
+				value2 = Globals.scriptslist[teller - 1].ystart;
+				value3 = Globals.scriptslist[teller].xstart;
+				value4 = Globals.scriptslist[teller].ystart;
 				if (!Globals.scriptsmap[num4].startblokje)
 				{
 					if (value3 < value)
 					{
-						((Blokjescript)Globals.scriptslist[teller].GetComponent(typeof(Blokjescript))).SetSprite(value3, value4, "pipe horizontaal");
+						Globals.scriptslist[teller].SetSprite(value3, value4, "pipe horizontaal");
 					}
 					if (value3 > value)
 					{
-						((Blokjescript)Globals.scriptslist[teller].GetComponent(typeof(Blokjescript))).SetSprite(value3, value4, "pipe horizontaal");
+						Globals.scriptslist[teller].SetSprite(value3, value4, "pipe horizontaal");
 					}
 					if (value4 > value2)
 					{
-						((Blokjescript)Globals.scriptslist[teller].GetComponent(typeof(Blokjescript))).SetSprite(value3, value4, "pipe vertikaal");
+						Globals.scriptslist[teller].SetSprite(value3, value4, "pipe vertikaal");
 					}
 					if (value4 < value2)
 					{
-						((Blokjescript)Globals.scriptslist[teller].GetComponent(typeof(Blokjescript))).SetSprite(value3, value4, "pipe vertikaal");
+						Globals.scriptslist[teller].SetSprite(value3, value4, "pipe vertikaal");
 					}
 				}
 			}
 			if (Globals.scriptslist.Count >= 3)
 			{
-				value5 = ((Blokjescript)Globals.scriptslist[teller - 2].GetComponent(typeof(Blokjescript))).xstart;
-				value6 = ((Blokjescript)Globals.scriptslist[teller - 2].GetComponent(typeof(Blokjescript))).ystart;
+				value5 = Globals.scriptslist[teller - 2].xstart;
+				value6 = Globals.scriptslist[teller - 2].ystart;
 			}
 			if (Globals.scriptslist.Count >= 2)
 			{
@@ -1392,7 +1392,7 @@ public partial class GameManager2 : MonoBehaviour
 				ster1.SetActive(true);
 				ster2.SetActive(false);
 				ster3.SetActive(false);
-				if ((float)(aantalmoves + 1) <= (float)minimummoves * 1.2f)
+				if (aantalmoves + 1 <= minimummoves * 1.2f)
 				{
 					text = "VERY NICE!";
 					ster2.SetActive(true);
@@ -1409,7 +1409,7 @@ public partial class GameManager2 : MonoBehaviour
 				Globals.SaveRecords();
 				int num4 = default(int);
 				num2 = 0f;
-				num3 = 0.8f / (float)Globals.scriptsmap.Count;
+				num3 = 0.8f / Globals.scriptsmap.Count;
 				for (int i = 0; i < Globals.mapbreedte; i++)
 				{
 					num4 = 0;
@@ -1447,7 +1447,7 @@ public partial class GameManager2 : MonoBehaviour
 			audio.PlayOneShot(joingeluid);
 			aantalmoves++;
 			num2 = 0f;
-			num3 = 0.2f / (float)Globals.scriptslist.Count;
+			num3 = 0.2f / Globals.scriptslist.Count;
 			foreach (Blokjescript item3 in Globals.scriptslist)
 			{
 				item3.Animeer(num2, 2f);
@@ -1466,7 +1466,7 @@ public partial class GameManager2 : MonoBehaviour
 		foreach (GameObject blokje in Globals.blokjesmap)
 		{
 			num2 = puzzel_oplossing[num];
-			if (num2 != ((Blokjescript)blokje.GetComponent(typeof(Blokjescript))).nummer)
+			if (num2 != blokje.GetComponent<Blokjescript>().nummer)
 			{
 				break;
 			}
@@ -1634,10 +1634,10 @@ public partial class GameManager2 : MonoBehaviour
 		GameObject gameObject = null;
 		num2 = puzzel[0];
 		gameObject = Globals.blokjesmap[num2];
-		((tk2dSprite)gameObject.GetComponent(typeof(tk2dSprite))).SetSprite(kleurtabel[1]);
-		((tk2dSprite)gameObject.GetComponent(typeof(tk2dSprite))).color = colortabel[kleurteller - 1];
-		((Blokjescript)gameObject.GetComponent(typeof(Blokjescript))).nummer = kleurteller;
-		((Blokjescript)gameObject.GetComponent(typeof(Blokjescript))).startblokje = true;
+		gameObject.GetComponent<tk2dSprite>().SetSprite(kleurtabel[1]);
+		gameObject.GetComponent<tk2dSprite>().color = colortabel[kleurteller - 1];
+		gameObject.GetComponent<Blokjescript>().nummer = kleurteller;
+		gameObject.GetComponent<Blokjescript>().startblokje = true;
 		gameObject.collider.enabled = true;
 		for (num = 0; num < pteller; num++)
 		{
@@ -1645,27 +1645,27 @@ public partial class GameManager2 : MonoBehaviour
 			{
 				num2 = puzzel[num - 1];
 				gameObject = Globals.blokjesmap[num2];
-				((tk2dSprite)gameObject.GetComponent(typeof(tk2dSprite))).SetSprite(kleurtabel[1]);
-				((tk2dSprite)gameObject.GetComponent(typeof(tk2dSprite))).color = colortabel[kleurteller - 1];
-				((Blokjescript)gameObject.GetComponent(typeof(Blokjescript))).nummer = kleurteller;
-				((Blokjescript)gameObject.GetComponent(typeof(Blokjescript))).startblokje = true;
+				gameObject.GetComponent<tk2dSprite>().SetSprite(kleurtabel[1]);
+				gameObject.GetComponent<tk2dSprite>().color = colortabel[kleurteller - 1];
+				gameObject.GetComponent<Blokjescript>().nummer = kleurteller;
+				gameObject.GetComponent<Blokjescript>().startblokje = true;
 				gameObject.collider.enabled = true;
 				kleurteller++;
 				num2 = puzzel[num + 1];
 				gameObject = Globals.blokjesmap[num2];
-				((tk2dSprite)gameObject.GetComponent(typeof(tk2dSprite))).SetSprite(kleurtabel[1]);
-				((tk2dSprite)gameObject.GetComponent(typeof(tk2dSprite))).color = colortabel[kleurteller - 1];
-				((Blokjescript)gameObject.GetComponent(typeof(Blokjescript))).nummer = kleurteller;
-				((Blokjescript)gameObject.GetComponent(typeof(Blokjescript))).startblokje = true;
+				gameObject.GetComponent<tk2dSprite>().SetSprite(kleurtabel[1]);
+				gameObject.GetComponent<tk2dSprite>().color = colortabel[kleurteller - 1];
+				gameObject.GetComponent<Blokjescript>().nummer = kleurteller;
+				gameObject.GetComponent<Blokjescript>().startblokje = true;
 				gameObject.collider.enabled = true;
 			}
 		}
 		num2 = puzzel[pteller - 2];
 		gameObject = Globals.blokjesmap[num2];
-		((tk2dSprite)gameObject.GetComponent(typeof(tk2dSprite))).SetSprite(kleurtabel[1]);
-		((tk2dSprite)gameObject.GetComponent(typeof(tk2dSprite))).color = colortabel[kleurteller - 1];
-		((Blokjescript)gameObject.GetComponent(typeof(Blokjescript))).nummer = kleurteller;
-		((Blokjescript)gameObject.GetComponent(typeof(Blokjescript))).startblokje = true;
+		gameObject.GetComponent<tk2dSprite>().SetSprite(kleurtabel[1]);
+		gameObject.GetComponent<tk2dSprite>().color = colortabel[kleurteller - 1];
+		gameObject.GetComponent<Blokjescript>().nummer = kleurteller;
+		gameObject.GetComponent<Blokjescript>().startblokje = true;
 		gameObject.collider.enabled = true;
 		minimummoves = kleurteller;
 		puzzel[pteller - 1] = -1;
