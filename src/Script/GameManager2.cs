@@ -236,10 +236,10 @@ public partial class GameManager2 : MonoBehaviour
 		}
 		if (Globals.lockedpack)
 		{
-			tk2dSprite tk2dSprite = (tk2dSprite)knoplinks.GetComponent("tk2dSprite");
-			tk2dSprite.color = new Color(0.7f, 0.7f, 0.7f, 1f);
-			tk2dSprite tk2dSprite2 = (tk2dSprite)knoprechts.GetComponent("tk2dSprite");
-			tk2dSprite2.color = new Color(0.7f, 0.7f, 0.7f, 1f);
+			tk2dSprite spriteknoplinks = (tk2dSprite)knoplinks.GetComponent("tk2dSprite");
+			spriteknoplinks.color = new Color(0.7f, 0.7f, 0.7f, 1f);
+			tk2dSprite spriteknoprechts = (tk2dSprite)knoprechts.GetComponent("tk2dSprite");
+			spriteknoprechts.color = new Color(0.7f, 0.7f, 0.7f, 1f);
 			knoprechts.collider.enabled = false;
 			knoplinks.collider.enabled = false;
 		}
@@ -263,11 +263,11 @@ public partial class GameManager2 : MonoBehaviour
 	public virtual void Update()
 	{
 		ray = default(Ray);
-		Vector3 vector = default(Vector3);
+		Vector3 pos = default(Vector3);
 		if (Input.GetMouseButtonDown(0))
 		{
 			ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-			vector = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+			pos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 			if (Physics.SphereCast(ray, 0.15f, out hit, 20f))
 			{
 				if (hit.collider.gameObject.layer == 8)
@@ -309,16 +309,16 @@ public partial class GameManager2 : MonoBehaviour
 		if (Input.GetMouseButton(0))
 		{
 			ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-			vector = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+			pos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 			if (touch)
 			{
-				MouseDrag(vector);
+				MouseDrag(pos);
 			}
 		}
 		if (Input.GetMouseButtonUp(0))
 		{
 			ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-			vector = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+			pos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 			if (knoptouch)
 			{
 				hit.collider.transform.localScale = scale;
@@ -491,32 +491,32 @@ public partial class GameManager2 : MonoBehaviour
 
 	public virtual void MouseDrag(Vector3 pos)
 	{
-		int num = default(int);
+		int i = default(int);
 		newmousepos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 		targetxmap = (int)Mathf.Round(newmousepos.x / Globals.blokjew + Globals.mapbreedte / 2f - Globals.blokjew / 2);
 		targetymap = (int)Mathf.Round(-newmousepos.y / Globals.blokjew + Globals.mapbreedte / 2f - Globals.blokjew / 2);
 		if ((targetxmap != xmap || targetymap != ymap) && !pathgetekend)
 		{
 			stop = false;
-			float num2 = targetxmap - xmap;
-			float num3 = targetymap - ymap;
-			float num4 = ymap;
-			float num5 = xmap;
-			float num6 = default(float);
-			if (!(Mathf.Abs(num2) < Mathf.Abs(num3)))
+			float dx = targetxmap - xmap;
+			float dy = targetymap - ymap;
+			float tan_dy = ymap;
+			float tan_dx = xmap;
+			float tan_richtingscoëfficiënt = default(float);
+			if (!(Mathf.Abs(dx) < Mathf.Abs(dy)))
 			{
-				num6 = num3 / num2;
-				if (!(num2 <= 0f))
+				tan_richtingscoëfficiënt = dy / dx;
+				if (!(dx <= 0f))
 				{
-					num = 0;
-					while (num <= num2)
+					i = 0;
+					while (i <= dx)
 					{
 						GetblokjeScript(xmap, ymap);
 						if (stop)
 						{
 							break;
 						}
-						if (num > 0)
+						if (i > 0)
 						{
 							if (blokjescript == null || blokjescript.startblokje)
 							{
@@ -527,7 +527,7 @@ public partial class GameManager2 : MonoBehaviour
 								Setblokje(xmap, ymap);
 							}
 						}
-						if (!(num >= num2))
+						if (!(i >= dx))
 						{
 							GetblokjeScript(xmap + 1, ymap);
 							if (stop)
@@ -543,28 +543,28 @@ public partial class GameManager2 : MonoBehaviour
 								Setblokje(xmap + 1, ymap);
 							}
 							xmap++;
-							num4 += num6;
-							GetblokjeScript(xmap, (int)Mathf.Round(num4));
+							tan_dy += tan_richtingscoëfficiënt;
+							GetblokjeScript(xmap, (int)Mathf.Round(tan_dy));
 							if (blokjescript == null || blokjescript.startblokje)
 							{
 								break;
 							}
-							ymap = (int)Mathf.Round(num4);
+							ymap = (int)Mathf.Round(tan_dy);
 						}
-						num++;
+						i++;
 					}
 				}
-				if (!(num2 >= 0f))
+				if (!(dx >= 0f))
 				{
-					num = 0;
-					while (num >= num2)
+					i = 0;
+					while (i >= dx)
 					{
 						GetblokjeScript(xmap, ymap);
 						if (stop)
 						{
 							break;
 						}
-						if (num < 0)
+						if (i < 0)
 						{
 							if (blokjescript == null || blokjescript.startblokje)
 							{
@@ -575,7 +575,7 @@ public partial class GameManager2 : MonoBehaviour
 								Setblokje(xmap, ymap);
 							}
 						}
-						if (num == num2)
+						if (i == dx)
 						{
 							break;
 						}
@@ -593,31 +593,31 @@ public partial class GameManager2 : MonoBehaviour
 							Setblokje(xmap - 1, ymap);
 						}
 						xmap--;
-						num4 += -num6;
-						GetblokjeScript(xmap, (int)Mathf.Round(num4));
+						tan_dy += -tan_richtingscoëfficiënt;
+						GetblokjeScript(xmap, (int)Mathf.Round(tan_dy));
 						if (blokjescript == null || blokjescript.startblokje)
 						{
 							break;
 						}
-						ymap = (int)Mathf.Round(num4);
-						num--;
+						ymap = (int)Mathf.Round(tan_dy);
+						i--;
 					}
 				}
 			}
-			if (!(Mathf.Abs(num3) <= Mathf.Abs(num2)))
+			if (!(Mathf.Abs(dy) <= Mathf.Abs(dx)))
 			{
-				num6 = num2 / num3;
-				if (!(num3 <= 0f))
+				tan_richtingscoëfficiënt = dx / dy;
+				if (!(dy <= 0f))
 				{
-					num = 0;
-					while (num <= num3)
+					i = 0;
+					while (i <= dy)
 					{
 						GetblokjeScript(xmap, ymap);
 						if (stop)
 						{
 							break;
 						}
-						if (num > 0)
+						if (i > 0)
 						{
 							if (blokjescript == null || blokjescript.startblokje)
 							{
@@ -628,7 +628,7 @@ public partial class GameManager2 : MonoBehaviour
 								Setblokje(xmap, ymap);
 							}
 						}
-						if (num == num3)
+						if (i == dy)
 						{
 							break;
 						}
@@ -646,27 +646,27 @@ public partial class GameManager2 : MonoBehaviour
 							Setblokje(xmap, ymap + 1);
 						}
 						ymap++;
-						num5 += num6;
-						GetblokjeScript((int)Mathf.Round(num5), ymap);
+						tan_dx += tan_richtingscoëfficiënt;
+						GetblokjeScript((int)Mathf.Round(tan_dx), ymap);
 						if (blokjescript == null || blokjescript.startblokje)
 						{
 							break;
 						}
-						xmap = (int)Mathf.Round(num5);
-						num++;
+						xmap = (int)Mathf.Round(tan_dx);
+						i++;
 					}
 				}
-				if (!(num3 >= 0f))
+				if (!(dy >= 0f))
 				{
-					num = 0;
-					while (num >= num3)
+					i = 0;
+					while (i >= dy)
 					{
 						GetblokjeScript(xmap, ymap);
 						if (stop)
 						{
 							break;
 						}
-						if (num < 0)
+						if (i < 0)
 						{
 							if (blokjescript == null || blokjescript.startblokje)
 							{
@@ -677,7 +677,7 @@ public partial class GameManager2 : MonoBehaviour
 								Setblokje(xmap, ymap);
 							}
 						}
-						if (num == num3)
+						if (i == dy)
 						{
 							break;
 						}
@@ -695,14 +695,14 @@ public partial class GameManager2 : MonoBehaviour
 							Setblokje(xmap, ymap - 1);
 						}
 						ymap--;
-						num5 += -num6;
-						GetblokjeScript((int)Mathf.Round(num5), ymap);
+						tan_dx += -tan_richtingscoëfficiënt;
+						GetblokjeScript((int)Mathf.Round(tan_dx), ymap);
 						if (blokjescript == null || blokjescript.startblokje)
 						{
 							break;
 						}
-						xmap = (int)Mathf.Round(num5);
-						num--;
+						xmap = (int)Mathf.Round(tan_dx);
+						i--;
 					}
 				}
 			}
@@ -734,13 +734,13 @@ public partial class GameManager2 : MonoBehaviour
 		}
 		else
 		{
-			int num = default(int);
-			int num2 = default(int);
+			int x = default(int);
+			int y = default(int);
 			if (blokjescript.nummer == nummer && blokjescript.startblokje && (Globals.scriptslist[0].xstart != blokjescript.xstart || Globals.scriptslist[0].ystart != blokjescript.ystart))
 			{
-				num = blokjescript.xstart;
-				num2 = blokjescript.ystart;
-				CheckPuzzelOpgelost(num, num2);
+				x = blokjescript.xstart;
+				y = blokjescript.ystart;
+				CheckPuzzelOpgelost(x, y);
 			}
 			if (blokjescript.nummer == nummer && pathgetekend)
 			{
@@ -824,39 +824,39 @@ public partial class GameManager2 : MonoBehaviour
 
 	public virtual void CheckPuzzelOpgelost(int einde_x_map, int einde_y_map)
 	{
-		bool flag = true;
+		bool opgelost = true;
 		Setblokje(einde_x_map, einde_y_map);
 		connectedlist[blokjescript.nummer - 1] = true;
-		int num = 0;
-		float num2 = default(float);
-		float num3 = default(float);
+		int aantal = 0;
+		float startbijtellen = default(float);
+		float schaalfactor = default(float);
 		for (int i = 0; i < kleurteller; i++)
 		{
-			if (connectedlist[i] == flag)
+			if (connectedlist[i] == opgelost)
 			{
-				num++;
+				aantal++;
 			}
 		}
-		if (num == kleurteller)
+		if (aantal == kleurteller)
 		{
-			num = 0;
-			foreach (Blokjescript item in Globals.scriptsmap)
+			aantal = 0;
+			foreach (Blokjescript blokje in Globals.scriptsmap)
 			{
-				if (item.nummer > 0)
+				if (blokje.nummer > 0)
 				{
-					num++;
+					aantal++;
 				}
 			}
-			if (num < Globals.mapbreedte * Globals.mapbreedte)
+			if (aantal < Globals.mapbreedte * Globals.mapbreedte)
 			{
 				audio.PlayOneShot(halfopgelostgeluid);
 				puzzelnummerlabel.text = "FILL BOARD";
 				puzzelnummerlabel.Commit();
-				foreach (Blokjescript item2 in Globals.scriptsmap)
+				foreach (Blokjescript blokje in Globals.scriptsmap)
 				{
-					if (item2.nummer == 0)
+					if (blokje.nummer == 0)
 					{
-						item2.Animeer(0f, 5f);
+						blokje.Animeer(0f, 5f);
 					}
 				}
 			}
@@ -888,28 +888,28 @@ public partial class GameManager2 : MonoBehaviour
 				eindonderlabel.text = (aantalmoves + 1).ToString();
 				eindonderlabel.Commit();
 				Globals.SaveRecords();
-				int num4 = default(int);
-				num2 = 0f;
-				num3 = 0.8f / Globals.scriptsmap.Count;
+				int j = default(int);
+				startbijtellen = 0f;
+				schaalfactor = 0.8f / Globals.scriptsmap.Count;
 				for (int i = 0; i < Globals.mapbreedte; i++)
 				{
-					num4 = 0;
-					while (num4 <= i)
+					j = 0;
+					while (j <= i)
 					{
-						Globals.scriptsmap[i + num4 * (Globals.mapbreedte - 1)].Animeer(num2, 8f);
-						num2 += num3;
-						num4++;
+						Globals.scriptsmap[i + j * (Globals.mapbreedte - 1)].Animeer(startbijtellen, 8f);
+						startbijtellen += schaalfactor;
+						j++;
 					}
 				}
-				num4 = 1;
-				while (num4 < Globals.mapbreedte)
+				j = 1;
+				while (j < Globals.mapbreedte)
 				{
-					for (int i = 0; i < Globals.mapbreedte - num4; i++)
+					for (int i = 0; i < Globals.mapbreedte - j; i++)
 					{
-						Globals.scriptsmap[Globals.mapbreedte * (num4 + 1) - 1 + i * (Globals.mapbreedte - 1)].Animeer(num2, 8f);
-						num2 += num3;
+						Globals.scriptsmap[Globals.mapbreedte * (j + 1) - 1 + i * (Globals.mapbreedte - 1)].Animeer(startbijtellen, 8f);
+						startbijtellen += schaalfactor;
 					}
-					num4++;
+					j++;
 				}
 				if (Globals.aantalpuzzelsgespeeld == 1)
 				{
@@ -927,14 +927,14 @@ public partial class GameManager2 : MonoBehaviour
 		{
 			audio.PlayOneShot(joingeluid);
 			aantalmoves++;
-			num2 = 0f;
-			num3 = 0.2f / Globals.scriptslist.Count;
-			foreach (Blokjescript item3 in Globals.scriptslist)
+			startbijtellen = 0f;
+			schaalfactor = 0.2f / Globals.scriptslist.Count;
+			foreach (Blokjescript bj in Globals.scriptslist)
 			{
-				item3.Animeer(num2, 2f);
-				num2 += num3;
+				bj.Animeer(startbijtellen, 2f);
+				startbijtellen += schaalfactor;
 			}
-			blokjescript.Animeer(num2, 2f);
+			blokjescript.Animeer(startbijtellen, 2f);
 		}
 		pathgetekend = true;
 		stop = true;
@@ -956,20 +956,20 @@ public partial class GameManager2 : MonoBehaviour
 		Globals.scriptslist.Add(blokjescript);
 		Globals.spriteslist.Add(spritescript);
 		Debug.Log("scriptslist.Count " + Globals.scriptslist.Count);
-		int value = Globals.scriptslist[teller - 1].xstart;
-		int value2 = Globals.scriptslist[teller - 1].ystart;
-		Debug.Log("x1 " + value);
-		Debug.Log("y1 " + value2);
-		int num = Globals.scriptslist[teller].xstart;
-		int num2 = Globals.scriptslist[teller].ystart;
-		int num3 = default(int);
-		int num4 = default(int);
+		int x1 = Globals.scriptslist[teller - 1].xstart;
+		int y1 = Globals.scriptslist[teller - 1].ystart;
+		Debug.Log("x1 " + x1);
+		Debug.Log("y1 " + y1);
+		int x2 = Globals.scriptslist[teller].xstart;
+		int y2 = Globals.scriptslist[teller].ystart;
+		int x0 = default(int);
+		int y0 = default(int);
 		if (Globals.scriptslist.Count >= 3)
 		{
-			num3 = Globals.scriptslist[teller - 2].xstart;
-			num4 = Globals.scriptslist[teller - 2].ystart;
+			x0 = Globals.scriptslist[teller - 2].xstart;
+			y0 = Globals.scriptslist[teller - 2].ystart;
 		}
-		BerekenTussenPijpen(num3, num4, value, value2, num, num2);
+		BerekenTussenPijpen(x0, y0, x1, y1, x2, y2);
 	}
 
 	public virtual void BerekenTussenPijpen(int x0, int y0, int x1, int y1, int x2, int y2)
@@ -1029,16 +1029,16 @@ public partial class GameManager2 : MonoBehaviour
 		{
 			Globals.scriptslist[teller - 1].SetSprite(x1, y1, "pipe horizontaal");
 		}
-		int value = default(int);
-		int value2 = default(int);
+		int x = default(int);
+		int y = default(int);
 		if (x2 < x1)
 		{
 			Globals.scriptslist[teller].SetSprite(x2, y2, "pipe horizontaal");
 			if (teller == 1)
 			{
-				value = Globals.scriptslist[0].xstart;
-				value2 = Globals.scriptslist[0].ystart;
-				Globals.scriptslist[0].SetSprite(value, value2, "start4");
+				x = Globals.scriptslist[0].xstart;
+				y = Globals.scriptslist[0].ystart;
+				Globals.scriptslist[0].SetSprite(x, y, "start4");
 			}
 		}
 		if (x2 > x1)
@@ -1046,9 +1046,9 @@ public partial class GameManager2 : MonoBehaviour
 			Globals.scriptslist[teller].SetSprite(x2, y2, "pipe horizontaal");
 			if (teller == 1)
 			{
-				value = Globals.scriptslist[0].xstart;
-				value2 = Globals.scriptslist[0].ystart;
-				Globals.scriptslist[0].SetSprite(value, value2, "start2");
+				x = Globals.scriptslist[0].xstart;
+				y = Globals.scriptslist[0].ystart;
+				Globals.scriptslist[0].SetSprite(x, y, "start2");
 			}
 		}
 		if (y2 > y1)
@@ -1056,9 +1056,9 @@ public partial class GameManager2 : MonoBehaviour
 			Globals.scriptslist[teller].SetSprite(x2, y2, "pipe vertikaal");
 			if (teller == 1)
 			{
-				value = Globals.scriptslist[0].xstart;
-				value2 = Globals.scriptslist[0].ystart;
-				Globals.scriptslist[0].SetSprite(value, value2, "start3");
+				x = Globals.scriptslist[0].xstart;
+				y = Globals.scriptslist[0].ystart;
+				Globals.scriptslist[0].SetSprite(x, y, "start3");
 			}
 		}
 		if (y2 < y1)
@@ -1066,9 +1066,9 @@ public partial class GameManager2 : MonoBehaviour
 			Globals.scriptslist[teller].SetSprite(x2, y2, "pipe vertikaal");
 			if (teller == 1)
 			{
-				value = Globals.scriptslist[0].xstart;
-				value2 = Globals.scriptslist[0].ystart;
-				Globals.scriptslist[0].SetSprite(value, value2, "start1");
+				x = Globals.scriptslist[0].xstart;
+				y = Globals.scriptslist[0].ystart;
+				Globals.scriptslist[0].SetSprite(x, y, "start1");
 			}
 		}
 		Debug.Log("b");
@@ -1098,106 +1098,106 @@ public partial class GameManager2 : MonoBehaviour
 	{
 		index = 0;
 		Globals.scherm = Globals.puzzelnummer / 36;
-		int num = Globals.puzzelnummer % 36;
-		num = puzzeltabel[num] + Globals.scherm * 36;
-		ZetIndex(num, 13);
-		if (num > 0)
+		int getal = Globals.puzzelnummer % 36;
+		getal = puzzeltabel[getal] + Globals.scherm * 36;
+		ZetIndex(getal, 13);
+		if (getal > 0)
 		{
 			index++;
 		}
 		Globals.mapbreedte = GetGetal();
 		Debug.Log("mapbreedte bij tekenlevel1keer " + Globals.mapbreedte);
 		index = 0;
-		float num2 = Camera.main.ScreenToWorldPoint(new Vector2(Screen.width, Screen.height)).x;
-		float num3 = Camera.main.ScreenToWorldPoint(new Vector2(Screen.width, Screen.height)).y;
-		num2 *= 2f;
-		num3 *= 2f;
-		float num4 = num3 / num2;
-		float num5;
-		float num6;
-		if (num4 < 1.49f)
+		float schermbreedte = Camera.main.ScreenToWorldPoint(new Vector2(Screen.width, Screen.height)).x;
+		float schermhoogte = Camera.main.ScreenToWorldPoint(new Vector2(Screen.width, Screen.height)).y;
+		schermbreedte *= 2f;
+		schermhoogte *= 2f;
+		float ratio = schermhoogte / schermbreedte;
+		float bordwidth;
+		float extrawidth;
+		if (ratio < 1.49f)
 		{
-			num5 = num3 * 0.6666667f;
+			bordwidth = schermhoogte * 0.6666667f;
 		}
 		else
 		{
-			num5 = num2;
+			bordwidth = schermbreedte;
 		}
-		Globals.blokjew = num5 / Globals.mapbreedte;
-		float x = eentje.GetComponent<tk2dSprite>().GetBounds().size.x;
-		float num7 = Globals.blokjew / x;
-		eentje.transform.localScale = new Vector3(num7, num7, 1f);
+		Globals.blokjew = bordwidth / Globals.mapbreedte;
+		float spritebreedte = eentje.GetComponent<tk2dSprite>().GetBounds().size.x;
+		float ratiow = Globals.blokjew / spritebreedte;
+		eentje.transform.localScale = new Vector3(ratiow, ratiow, 1f);
 		if (Globals.blokjesmap.Count > 0)
 		{
-			foreach (GameObject item in Globals.blokjesmap)
+			foreach (GameObject obj in Globals.blokjesmap)
 			{
-				Destroy(item);
+				Destroy(obj);
 			}
 		}
 		if (Globals.achtergrondblokjesmap.Count > 0)
 		{
-			foreach (GameObject item2 in Globals.achtergrondblokjesmap)
+			foreach (GameObject obj in Globals.achtergrondblokjesmap)
 			{
-				Destroy(item2);
+				Destroy(obj);
 			}
 		}
 		Globals.achtergrondblokjesmap.Clear();
 		Globals.spritesmap.Clear();
 		Globals.scriptsmap.Clear();
 		Globals.blokjesmap.Clear();
-		Vector3 vector = default(Vector3);
-		Vector2 vector2 = default(Vector2);
-		vector2.x = -(Globals.mapbreedte * Globals.blokjew) / 2 + Globals.blokjew / 2f;
-		vector2.y = Globals.mapbreedte * Globals.blokjew / 2 - Globals.blokjew / 2f;
-		Debug.Log("linkerbordhoek.y " + vector2.y + Globals.blokjew / 2);
+		Vector3 pos = default(Vector3);
+		Vector2 linkerbordhoek = default(Vector2);
+		linkerbordhoek.x = -(Globals.mapbreedte * Globals.blokjew) / 2 + Globals.blokjew / 2f;
+		linkerbordhoek.y = Globals.mapbreedte * Globals.blokjew / 2 - Globals.blokjew / 2f;
+		Debug.Log("linkerbordhoek.y " + linkerbordhoek.y + Globals.blokjew / 2);
 		for (int i = 0; i < Globals.mapbreedte * Globals.mapbreedte; i++)
 		{
-			vector = new Vector3(vector2.x + (i % Globals.mapbreedte * Globals.blokjew), vector2.y - Mathf.FloorToInt(i / Globals.mapbreedte) * Globals.blokjew, 10f);
-			clone = (GameObject)Instantiate(eentje, vector, transform.rotation);
+			pos = new Vector3(linkerbordhoek.x + (i % Globals.mapbreedte * Globals.blokjew), linkerbordhoek.y - Mathf.FloorToInt(i / Globals.mapbreedte) * Globals.blokjew, 10f);
+			clone = (GameObject)Instantiate(eentje, pos, transform.rotation);
 			Globals.spritesmap.Add(clone.GetComponent<tk2dSprite>());
 			Globals.scriptsmap.Add(clone.GetComponent<Blokjescript>());
 			clone.collider.enabled = false;
 			clone.GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
 			Globals.blokjesmap.Add(clone);
 		}
-		eentje_achtergrond.transform.localScale = new Vector3(num7, num7, 1f);
-		Vector2 vector3 = default(Vector2);
-		num6 = (num2 - num5) / 2f;
-		float num10 = (num3 - num5) / 2f;
-		int num11 = (int)Mathf.Round(num6 / Globals.blokjew + 0.5f);
-		int num12 = (int)Mathf.Round(num10 / Globals.blokjew + 0.5f);
-		int num13 = num11 * 2 + Globals.mapbreedte;
-		int num14 = num12 * 2 + Globals.mapbreedte;
-		int num15 = num11;
-		int num16 = num12;
-		int num17 = num13 - num11 - 1;
-		int num18 = num14 - num12 - 1;
-		vector3.x = vector2.x - (num11 * Globals.blokjew);
-		vector3.y = vector2.y + (num12 * Globals.blokjew);
-		for (int i = 0; i < num14; i++)
+		eentje_achtergrond.transform.localScale = new Vector3(ratiow, ratiow, 1f);
+		Vector2 achtergrondbordhoek = default(Vector2);
+		extrawidth = (schermbreedte - bordwidth) / 2f;
+		float extraheight = (schermhoogte - bordwidth) / 2f;
+		int extrawidthaantalblokjes = (int)Mathf.Round(extrawidth / Globals.blokjew + 0.5f);
+		int extraheightaantalblokjes = (int)Mathf.Round(extraheight / Globals.blokjew + 0.5f);
+		int maxi = extrawidthaantalblokjes * 2 + Globals.mapbreedte;
+		int maxj = extraheightaantalblokjes * 2 + Globals.mapbreedte;
+		int startiloop = extrawidthaantalblokjes;
+		int startjloop = extraheightaantalblokjes;
+		int endiloop = maxi - extrawidthaantalblokjes - 1;
+		int endjloop = maxj - extraheightaantalblokjes - 1;
+		achtergrondbordhoek.x = linkerbordhoek.x - (extrawidthaantalblokjes * Globals.blokjew);
+		achtergrondbordhoek.y = linkerbordhoek.y + (extraheightaantalblokjes * Globals.blokjew);
+		for (int i = 0; i < maxj; i++)
 		{
-			for (int j = 0; j < num13; j++)
+			for (int j = 0; j < maxi; j++)
 			{
-				vector = new Vector3(vector3.x + j * Globals.blokjew, vector3.y - i * Globals.blokjew, 12f);
-				if (j >= num15 && i >= num16 && j <= num17 && i <= num18)
+				pos = new Vector3(achtergrondbordhoek.x + j * Globals.blokjew, achtergrondbordhoek.y - i * Globals.blokjew, 12f);
+				if (j >= startiloop && i >= startjloop && j <= endiloop && i <= endjloop)
 				{
 					eentje_achtergrond.GetComponent<tk2dSprite>().SetSprite("platje6 h 180");
 					eentje_achtergrond.GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 1f);
-					clone = (GameObject)Instantiate(eentje_achtergrond, vector, transform.rotation);
+					clone = (GameObject)Instantiate(eentje_achtergrond, pos, transform.rotation);
 					Globals.achtergrondblokjesmap.Add(clone);
 				}
 			}
 		}
-		num7 = (num5 + (Globals.blokjew * 2)) / balkonder.renderer.bounds.size.x;
-		float num19 = balkonder.renderer.bounds.size.y / 2f;
-		float num20 = -num5 / 2f * 1f - num19;
-		balkonder.transform.position = new Vector3(balkonder.transform.position.x, num20, balkonder.transform.position.z);
-		float num21 = num5 / 2f * 1f + num19;
-		balkboven.transform.position = new Vector3(balkboven.transform.position.x, num21, balkboven.transform.position.z);
-		float num22 = num5 / 2f + (num3 - num5) * 0.16f;
-		puzzelnummerlabel.transform.position = new Vector3(puzzelnummerlabel.transform.position.x, num22, puzzelnummerlabel.transform.position.z);
-		float num23 = -num5 / 2f - (num3 - num5) * 0.2f;
-		knoppen.transform.position = new Vector3(knoppen.transform.position.x, num23, knoppen.transform.position.z);
+		ratiow = (bordwidth + (Globals.blokjew * 2)) / balkonder.renderer.bounds.size.x;
+		float helftehoogtebalk = balkonder.renderer.bounds.size.y / 2f;
+		float onderkant = -bordwidth / 2f * 1f - helftehoogtebalk;
+		balkonder.transform.position = new Vector3(balkonder.transform.position.x, onderkant, balkonder.transform.position.z);
+		float bovenkant = bordwidth / 2f * 1f + helftehoogtebalk;
+		balkboven.transform.position = new Vector3(balkboven.transform.position.x, bovenkant, balkboven.transform.position.z);
+		float puzzelnummerlabelhoogte = bordwidth / 2f + (schermhoogte - bordwidth) * 0.16f;
+		puzzelnummerlabel.transform.position = new Vector3(puzzelnummerlabel.transform.position.x, puzzelnummerlabelhoogte, puzzelnummerlabel.transform.position.z);
+		float knoppenpos = -bordwidth / 2f - (schermhoogte - bordwidth) * 0.2f;
+		knoppen.transform.position = new Vector3(knoppen.transform.position.x, knoppenpos, knoppen.transform.position.z);
 	}
 
 	public virtual void GeefHint2()
@@ -1212,26 +1212,26 @@ public partial class GameManager2 : MonoBehaviour
 			lampje.SetActive(true);
 		}
 		int num = default(int);
-		int num2 = default(int);
-		int num3 = 1;
-		int num4 = default(int);
+		int plek = default(int);
+		int t = 1;
+		int offset = default(int);
 		for (int i = 0; i < pteller; i++)
 		{
-			num4 = puzzel[i];
-			if (num4 == -1)
+			offset = puzzel[i];
+			if (offset == -1)
 			{
-				if (!connectedlist[num3 - 1])
+				if (!connectedlist[t - 1])
 				{
 					break;
 				}
-				num3++;
+				t++;
 			}
-			else if (Globals.blokjesmap[num4].GetComponent<Blokjescript>().nummer != num3)
+			else if (Globals.blokjesmap[offset].GetComponent<Blokjescript>().nummer != t)
 			{
 				break;
 			}
 		}
-		Globals.SetArrays(num3);
+		Globals.SetArrays(t);
 		for (int i = 1; i < Globals.spriteslist.Count; i++)
 		{
 			Globals.scriptslist[i].nummer = 0;
@@ -1246,28 +1246,28 @@ public partial class GameManager2 : MonoBehaviour
 			Globals.spriteslist.RemoveAt(Globals.spriteslist.Count - 1);
 			Globals.scriptslist.RemoveAt(Globals.scriptslist.Count - 1);
 		}
-		int num5 = 1;
-		for (num2 = 0; num5 < num3; num2++)
+		int j = 1;
+		for (plek = 0; j < t; plek++)
 		{
-			if (puzzel[num2] == -1)
+			if (puzzel[plek] == -1)
 			{
-				num5++;
+				j++;
 			}
 		}
 		Globals.spriteslist.Clear();
 		Globals.scriptslist.Clear();
 		teller = 0;
-		int value = default(int);
-		int value2 = default(int);
-		int value3 = default(int);
-		int value4 = default(int);
-		int value5 = default(int);
-		int value6 = default(int);
-		while (puzzel[num2] != -1)
+		int x1 = default(int);
+		int y1 = default(int);
+		int x2 = default(int);
+		int y2 = default(int);
+		int x0 = default(int);
+		int y0 = default(int);
+		while (puzzel[plek] != -1)
 		{
-			num4 = puzzel[num2];
-			blokjescript = Globals.scriptsmap[num4];
-			if (blokjescript.nummer > 0 && blokjescript.nummer != num3)
+			offset = puzzel[plek];
+			blokjescript = Globals.scriptsmap[offset];
+			if (blokjescript.nummer > 0 && blokjescript.nummer != t)
 			{
 				connectedlist[blokjescript.nummer - 1] = false;
 				Globals.SetArrays(blokjescript.nummer);
@@ -1292,51 +1292,51 @@ public partial class GameManager2 : MonoBehaviour
 					Debug.Log("scriptlist count na zooi " + Globals.scriptslist.Count);
 				}
 			}
-			Globals.SetArrays(num3);
-			Globals.blokjesmap[num4].gameObject.collider.enabled = false;
-			Globals.scriptsmap[num4].nummer = num3;
-			Globals.spritesmap[num4].color = colortabel[num3 - 1];
-			Globals.spriteslist.Add(Globals.spritesmap[num4]);
-			Globals.scriptslist.Add(Globals.scriptsmap[num4]);
+			Globals.SetArrays(t);
+			Globals.blokjesmap[offset].gameObject.collider.enabled = false;
+			Globals.scriptsmap[offset].nummer = t;
+			Globals.spritesmap[offset].color = colortabel[t - 1];
+			Globals.spriteslist.Add(Globals.spritesmap[offset]);
+			Globals.scriptslist.Add(Globals.scriptsmap[offset]);
 			if (Globals.scriptslist.Count >= 2)
 			{
-				value = Globals.scriptslist[teller - 1].xstart;
-				value2 = Globals.scriptslist[teller - 1].ystart;
-				value3 = Globals.scriptslist[teller].xstart;
-				value4 = Globals.scriptslist[teller].ystart;
-				if (!Globals.scriptsmap[num4].startblokje)
+				x1 = Globals.scriptslist[teller - 1].xstart;
+				y1 = Globals.scriptslist[teller - 1].ystart;
+				x2 = Globals.scriptslist[teller].xstart;
+				y2 = Globals.scriptslist[teller].ystart;
+				if (!Globals.scriptsmap[offset].startblokje)
 				{
-					if (value3 < value)
+					if (x2 < x1)
 					{
-						Globals.scriptslist[teller].SetSprite(value3, value4, "pipe horizontaal");
+						Globals.scriptslist[teller].SetSprite(x2, y2, "pipe horizontaal");
 					}
-					if (value3 > value)
+					if (x2 > x1)
 					{
-						Globals.scriptslist[teller].SetSprite(value3, value4, "pipe horizontaal");
+						Globals.scriptslist[teller].SetSprite(x2, y2, "pipe horizontaal");
 					}
-					if (value4 > value2)
+					if (y2 > y1)
 					{
-						Globals.scriptslist[teller].SetSprite(value3, value4, "pipe vertikaal");
+						Globals.scriptslist[teller].SetSprite(x2, y2, "pipe vertikaal");
 					}
-					if (value4 < value2)
+					if (y2 < y1)
 					{
-						Globals.scriptslist[teller].SetSprite(value3, value4, "pipe vertikaal");
+						Globals.scriptslist[teller].SetSprite(x2, y2, "pipe vertikaal");
 					}
 				}
 			}
 			if (Globals.scriptslist.Count >= 3)
 			{
-				value5 = Globals.scriptslist[teller - 2].xstart;
-				value6 = Globals.scriptslist[teller - 2].ystart;
+				x0 = Globals.scriptslist[teller - 2].xstart;
+				y0 = Globals.scriptslist[teller - 2].ystart;
 			}
 			if (Globals.scriptslist.Count >= 2)
 			{
-				BerekenTussenPijpen(value5, value6, value, value2, value3, value4);
+				BerekenTussenPijpen(x0, y0, x1, y1, x2, y2);
 			}
-			Globals.scriptsmap[num4].startblokje = true;
-			connectedlist[num3 - 1] = true;
+			Globals.scriptsmap[offset].startblokje = true;
+			connectedlist[t - 1] = true;
 			teller++;
-			num2++;
+			plek++;
 			Debug.Log("spriteslist count " + Globals.spriteslist.Count);
 		}
 		CheckPuzzelOpgelostNaHint();
@@ -1344,38 +1344,38 @@ public partial class GameManager2 : MonoBehaviour
 
 	public virtual void CheckPuzzelOpgelostNaHint()
 	{
-		bool flag = true;
+		bool opgelost = true;
 		connectedlist[blokjescript.nummer - 1] = true;
-		int num = 0;
-		float num2 = default(float);
-		float num3 = default(float);
+		int aantal = 0;
+		float startbijtellen = default(float);
+		float schaalfactor = default(float);
 		for (int i = 0; i < kleurteller; i++)
 		{
-			if (connectedlist[i] == flag)
+			if (connectedlist[i] == opgelost)
 			{
-				num++;
+				aantal++;
 			}
 		}
-		if (num == kleurteller)
+		if (aantal == kleurteller)
 		{
-			num = 0;
-			foreach (Blokjescript item in Globals.scriptsmap)
+			aantal = 0;
+			foreach (Blokjescript blokje in Globals.scriptsmap)
 			{
-				if (item.nummer > 0)
+				if (blokje.nummer > 0)
 				{
-					num++;
+					aantal++;
 				}
 			}
-			if (num < Globals.mapbreedte * Globals.mapbreedte)
+			if (aantal < Globals.mapbreedte * Globals.mapbreedte)
 			{
 				audio.PlayOneShot(halfopgelostgeluid);
 				puzzelnummerlabel.text = "FILL BOARD";
 				puzzelnummerlabel.Commit();
-				foreach (Blokjescript item2 in Globals.scriptsmap)
+				foreach (Blokjescript blokje in Globals.scriptsmap)
 				{
-					if (item2.nummer == 0)
+					if (blokje.nummer == 0)
 					{
-						item2.Animeer(0f, 5f);
+						blokje.Animeer(0f, 5f);
 					}
 				}
 			}
@@ -1407,28 +1407,28 @@ public partial class GameManager2 : MonoBehaviour
 				eindonderlabel.text = (aantalmoves + 1).ToString();
 				eindonderlabel.Commit();
 				Globals.SaveRecords();
-				int num4 = default(int);
-				num2 = 0f;
-				num3 = 0.8f / Globals.scriptsmap.Count;
+				int j = default(int);
+				startbijtellen = 0f;
+				schaalfactor = 0.8f / Globals.scriptsmap.Count;
 				for (int i = 0; i < Globals.mapbreedte; i++)
 				{
-					num4 = 0;
-					while (num4 <= i)
+					j = 0;
+					while (j <= i)
 					{
-						Globals.scriptsmap[i + num4 * (Globals.mapbreedte - 1)].Animeer(num2, 8f);
-						num2 += num3;
-						num4++;
+						Globals.scriptsmap[i + j * (Globals.mapbreedte - 1)].Animeer(startbijtellen, 8f);
+						startbijtellen += schaalfactor;
+						j++;
 					}
 				}
-				num4 = 1;
-				while (num4 < Globals.mapbreedte)
+				j = 1;
+				while (j < Globals.mapbreedte)
 				{
-					for (int i = 0; i < Globals.mapbreedte - num4; i++)
+					for (int i = 0; i < Globals.mapbreedte - j; i++)
 					{
-						Globals.scriptsmap[Globals.mapbreedte * (num4 + 1) - 1 + i * (Globals.mapbreedte - 1)].Animeer(num2, 8f);
-						num2 += num3;
+						Globals.scriptsmap[Globals.mapbreedte * (j + 1) - 1 + i * (Globals.mapbreedte - 1)].Animeer(startbijtellen, 8f);
+						startbijtellen += schaalfactor;
 					}
-					num4++;
+					j++;
 				}
 				if (Globals.aantalpuzzelsgespeeld == 1)
 				{
@@ -1446,14 +1446,14 @@ public partial class GameManager2 : MonoBehaviour
 		{
 			audio.PlayOneShot(joingeluid);
 			aantalmoves++;
-			num2 = 0f;
-			num3 = 0.2f / Globals.scriptslist.Count;
-			foreach (Blokjescript item3 in Globals.scriptslist)
+			startbijtellen = 0f;
+			schaalfactor = 0.2f / Globals.scriptslist.Count;
+			foreach (Blokjescript bj in Globals.scriptslist)
 			{
-				item3.Animeer(num2, 2f);
-				num2 += num3;
+				bj.Animeer(startbijtellen, 2f);
+				startbijtellen += schaalfactor;
 			}
-			blokjescript.Animeer(num2, 2f);
+			blokjescript.Animeer(startbijtellen, 2f);
 		}
 		pathgetekend = true;
 		stop = true;
@@ -1548,7 +1548,7 @@ public partial class GameManager2 : MonoBehaviour
 		}
 	}
 
-	public virtual void ZetIndex(int aantal, int ask2code)
+	public virtual void ZetIndex(int aantal, int asciicode)
 	{
 		char c = puzzelstring[0];
 		int num = 0;
@@ -1558,7 +1558,7 @@ public partial class GameManager2 : MonoBehaviour
 			{
 				c = puzzelstring[index];
 				index++;
-				if (c != (char)ask2code)
+				if (c != asciicode)
 				{
 					continue;
 				}
@@ -1587,93 +1587,93 @@ public partial class GameManager2 : MonoBehaviour
 			connectedlist[num] = false;
 		}
 		Globals.ClearArrays();
-		foreach (Blokjescript item in Globals.scriptsmap)
+		foreach (Blokjescript blok in Globals.scriptsmap)
 		{
-			item.nummer = 0;
-			item.id = 0;
-			item.startblokje = false;
-			item.SetBlokjeLeeg();
-			item.Init();
+			blok.nummer = 0;
+			blok.id = 0;
+			blok.startblokje = false;
+			blok.SetBlokjeLeeg();
+			blok.Init();
 		}
 		connected = 0;
 		index = 0;
-		int num2 = default(int);
+		int getal = default(int);
 		Globals.scherm = Globals.puzzelnummer / 36;
-		int num3 = Globals.puzzelnummer % 36;
-		Debug.Log("nr = " + num3);
-		num3 = puzzeltabel[num3] + Globals.scherm * 36;
-		ZetIndex(num3, 13);
-		if (num3 > 0)
+		int nr = Globals.puzzelnummer % 36;
+		Debug.Log("nr = " + nr);
+		nr = puzzeltabel[nr] + Globals.scherm * 36;
+		ZetIndex(nr, 13);
+		if (nr > 0)
 		{
 			index++;
 		}
-		num2 = GetGetal();
-		Debug.Log("mapbreedte " + num2);
-		if (num2 != Globals.mapbreedte)
+		getal = GetGetal();
+		Debug.Log("mapbreedte " + getal);
+		if (getal != Globals.mapbreedte)
 		{
-			Globals.mapbreedte = num2;
-			Debug.Log("getal " + num2);
+			Globals.mapbreedte = getal;
+			Debug.Log("getal " + getal);
 			Debug.Log("mapbreedte " + Globals.mapbreedte);
 			Application.LoadLevel("PuzzelScene2");
 		}
 		ZetIndex(1, 59);
-		char c = puzzelstring[index];
+		char letter = puzzelstring[index];
 		pteller = 0;
-		while (c != '\r')
+		while (letter != '\r')
 		{
-			c = puzzelstring[index];
-			num2 = GetGetal();
-			if (num2 != -2)
+			letter = puzzelstring[index];
+			getal = GetGetal();
+			if (getal != -2)
 			{
-				puzzel[pteller] = num2;
+				puzzel[pteller] = getal;
 				pteller++;
 			}
 		}
 		puzzel[pteller] = -1;
 		kleurteller = 1;
-		GameObject gameObject = null;
-		num2 = puzzel[0];
-		gameObject = Globals.blokjesmap[num2];
-		gameObject.GetComponent<tk2dSprite>().SetSprite(kleurtabel[1]);
-		gameObject.GetComponent<tk2dSprite>().color = colortabel[kleurteller - 1];
-		gameObject.GetComponent<Blokjescript>().nummer = kleurteller;
-		gameObject.GetComponent<Blokjescript>().startblokje = true;
-		gameObject.collider.enabled = true;
+		GameObject blokje = null;
+		getal = puzzel[0];
+		blokje = Globals.blokjesmap[getal];
+		blokje.GetComponent<tk2dSprite>().SetSprite(kleurtabel[1]);
+		blokje.GetComponent<tk2dSprite>().color = colortabel[kleurteller - 1];
+		blokje.GetComponent<Blokjescript>().nummer = kleurteller;
+		blokje.GetComponent<Blokjescript>().startblokje = true;
+		blokje.collider.enabled = true;
 		for (num = 0; num < pteller; num++)
 		{
 			if (puzzel[num] == -1)
 			{
-				num2 = puzzel[num - 1];
-				gameObject = Globals.blokjesmap[num2];
-				gameObject.GetComponent<tk2dSprite>().SetSprite(kleurtabel[1]);
-				gameObject.GetComponent<tk2dSprite>().color = colortabel[kleurteller - 1];
-				gameObject.GetComponent<Blokjescript>().nummer = kleurteller;
-				gameObject.GetComponent<Blokjescript>().startblokje = true;
-				gameObject.collider.enabled = true;
+				getal = puzzel[num - 1];
+				blokje = Globals.blokjesmap[getal];
+				blokje.GetComponent<tk2dSprite>().SetSprite(kleurtabel[1]);
+				blokje.GetComponent<tk2dSprite>().color = colortabel[kleurteller - 1];
+				blokje.GetComponent<Blokjescript>().nummer = kleurteller;
+				blokje.GetComponent<Blokjescript>().startblokje = true;
+				blokje.collider.enabled = true;
 				kleurteller++;
-				num2 = puzzel[num + 1];
-				gameObject = Globals.blokjesmap[num2];
-				gameObject.GetComponent<tk2dSprite>().SetSprite(kleurtabel[1]);
-				gameObject.GetComponent<tk2dSprite>().color = colortabel[kleurteller - 1];
-				gameObject.GetComponent<Blokjescript>().nummer = kleurteller;
-				gameObject.GetComponent<Blokjescript>().startblokje = true;
-				gameObject.collider.enabled = true;
+				getal = puzzel[num + 1];
+				blokje = Globals.blokjesmap[getal];
+				blokje.GetComponent<tk2dSprite>().SetSprite(kleurtabel[1]);
+				blokje.GetComponent<tk2dSprite>().color = colortabel[kleurteller - 1];
+				blokje.GetComponent<Blokjescript>().nummer = kleurteller;
+				blokje.GetComponent<Blokjescript>().startblokje = true;
+				blokje.collider.enabled = true;
 			}
 		}
-		num2 = puzzel[pteller - 2];
-		gameObject = Globals.blokjesmap[num2];
-		gameObject.GetComponent<tk2dSprite>().SetSprite(kleurtabel[1]);
-		gameObject.GetComponent<tk2dSprite>().color = colortabel[kleurteller - 1];
-		gameObject.GetComponent<Blokjescript>().nummer = kleurteller;
-		gameObject.GetComponent<Blokjescript>().startblokje = true;
-		gameObject.collider.enabled = true;
+		getal = puzzel[pteller - 2];
+		blokje = Globals.blokjesmap[getal];
+		blokje.GetComponent<tk2dSprite>().SetSprite(kleurtabel[1]);
+		blokje.GetComponent<tk2dSprite>().color = colortabel[kleurteller - 1];
+		blokje.GetComponent<Blokjescript>().nummer = kleurteller;
+		blokje.GetComponent<Blokjescript>().startblokje = true;
+		blokje.collider.enabled = true;
 		minimummoves = kleurteller;
 		puzzel[pteller - 1] = -1;
-		foreach (Blokjescript item2 in Globals.scriptsmap)
+		foreach (Blokjescript blok in Globals.scriptsmap)
 		{
-			if (item2.startblokje)
+			if (blok.startblokje)
 			{
-				item2.SetSchaduwen();
+				blok.SetSchaduwen();
 			}
 		}
 		puzzelnummerlabel.text = "PUZZLE " + (Globals.puzzelnummer + 1);
