@@ -1277,13 +1277,13 @@ public partial class tutorial2 : MonoBehaviour {
 	}
 
 	
-    	public void ZetIndex(int aantal, int ask2code){
+    	public void ZetIndex(int aantal, int asciicode){
 		char letter = puzzelstring[0];
 		for(int i = 0; i < aantal; i++) {
 			while(true){
 				letter = puzzelstring[index];
 				index++;
-				if(letter == ask2code)break;
+				if(letter == asciicode)break;
 			}
 		}
 	}

@@ -242,7 +242,7 @@ public partial class tutorial : MonoBehaviour
 	public virtual void MouseDown(Vector3 pos)
 	{
 		xmap = (int)Mathf.Round(pos.x / Globals.blokjew + Globals.mapbreedte / 2f - Globals.blokjew / 2);
-		ymap = (int)Mathf.Round(0f - pos.y / Globals.blokjew + Globals.mapbreedte / 2f - Globals.blokjew / 2);
+		ymap = (int)Mathf.Round(-pos.y / Globals.blokjew + Globals.mapbreedte / 2f - Globals.blokjew / 2);
 		pathgetekend = false;
 		if (xmap >= 0 && ymap >= 0 && xmap < Globals.mapbreedte && ymap < Globals.mapbreedte)
 		{
@@ -265,7 +265,7 @@ public partial class tutorial : MonoBehaviour
 			while (num < Globals.spriteslist.Count)
 			{
 				Globals.scriptslist[num].nummer = 0;
-				((Component)Globals.scriptslist[num]).gameObject.collider.enabled = false;
+				Globals.scriptslist[num].gameObject.collider.enabled = false;
 				num++;
 			}
 			num = blokjescript.id + 1;
@@ -306,7 +306,7 @@ public partial class tutorial : MonoBehaviour
 		int num;
 		newmousepos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 		targetxmap = (int)Mathf.Round(newmousepos.x / Globals.blokjew + Globals.mapbreedte / 2f - Globals.blokjew / 2);
-		targetymap = (int)Mathf.Round(0f - newmousepos.y / Globals.blokjew + Globals.mapbreedte / 2f - Globals.blokjew / 2);
+		targetymap = (int)Mathf.Round(-newmousepos.y / Globals.blokjew + Globals.mapbreedte / 2f - Globals.blokjew / 2);
 		if (targetxmap != xmap || targetymap != ymap)
 		{
 			if (pathgetekend)
@@ -404,7 +404,7 @@ public partial class tutorial : MonoBehaviour
 								Setblokje(xmap - 1, ymap);
 							}
 							xmap--;
-							num4 += 0f - num6;
+							num4 += -num6;
 							GetblokjeScript(xmap, (int)Mathf.Round(num4));
 							if (blokjescript == null || blokjescript.startblokje)
 							{
@@ -504,7 +504,7 @@ public partial class tutorial : MonoBehaviour
 								Setblokje(xmap, ymap - 1);
 							}
 							ymap--;
-							num5 += 0f - num6;
+							num5 += -num6;
 							GetblokjeScript((int)Mathf.Round(num5), ymap);
 							if (blokjescript == null || blokjescript.startblokje)
 							{
@@ -558,7 +558,7 @@ public partial class tutorial : MonoBehaviour
 				while (num < Globals.spriteslist.Count)
 				{
 					Globals.scriptslist[num].nummer = 0;
-					((Component)Globals.scriptslist[num]).gameObject.collider.enabled = false;
+					Globals.scriptslist[num].gameObject.collider.enabled = false;
 					num++;
 				}
 				num = blokjescript.id + 1;
@@ -601,7 +601,7 @@ public partial class tutorial : MonoBehaviour
 		while (num2 < Globals.spriteslist.Count)
 		{
 			Globals.scriptslist[num2].nummer = 0;
-			((Component)Globals.scriptslist[num2]).gameObject.collider.enabled = false;
+			Globals.scriptslist[num2].gameObject.collider.enabled = false;
 			num2++;
 		}
 		num2 = blokjescript.id + 1;
@@ -679,7 +679,7 @@ public partial class tutorial : MonoBehaviour
 				ster1.SetActive(true);
 				ster2.SetActive(false);
 				ster3.SetActive(false);
-				if ((float)(aantalmoves + 1) <= (float)minimummoves * 1.2f)
+				if (aantalmoves + 1 <= minimummoves * 1.2f)
 				{
 					text = "VERY NICE!";
 					ster2.SetActive(true);
@@ -699,7 +699,7 @@ public partial class tutorial : MonoBehaviour
 					spritem2.color = new Color(1f, 1f, 1f, 1f);
 				}
 				num2 = 0f;
-				num3 = 0.8f / (float)Globals.scriptsmap.Count;
+				num3 = 0.8f / Globals.scriptsmap.Count;
 				for (int j = 0; j < Globals.mapbreedte; j++)
 				{
 					for (int k = 0; k <= j; k++)
@@ -733,7 +733,7 @@ public partial class tutorial : MonoBehaviour
 			audio.PlayOneShot(joingeluid);
 			aantalmoves++;
 			num2 = 0f;
-			num3 = 0.2f / (float)Globals.scriptslist.Count;
+			num3 = 0.2f / Globals.scriptslist.Count;
 			foreach (Blokjescript scripts in Globals.scriptslist)
 			{
 				scripts.Animeer(num2, 2f);
@@ -770,113 +770,113 @@ public partial class tutorial : MonoBehaviour
 		Globals.mapbreedte = GetGetal();
 		Debug.Log("mapbreedte bij tekenlevel1keer " + Globals.mapbreedte);
 		index = 0;
-		float x = Camera.main.ScreenToWorldPoint(new Vector2((float)Screen.width, (float)Screen.height)).x;
-		float y = Camera.main.ScreenToWorldPoint(new Vector2((float)Screen.width, (float)Screen.height)).y;
-		x *= 2f;
-		y *= 2f;
-		float num = y / x;
-		float num2 = 0f;
-		if (!(num < 1.49f))
+		float schermbreedte = Camera.main.ScreenToWorldPoint(new Vector2(Screen.width, Screen.height)).x;
+		float schermhoogte = Camera.main.ScreenToWorldPoint(new Vector2(Screen.width, Screen.height)).y;
+		schermbreedte *= 2f;
+		schermhoogte *= 2f;
+		float ratio = schermhoogte / schermbreedte;
+		float bordwidth = 0f;
+		if (!(ratio < 1.49f))
 		{
-			num2 = x;
+			bordwidth = schermbreedte;
 		}
 		else
 		{
-			num2 = y * 0.6666667f;
+			bordwidth = schermhoogte * 0.6666667f;
 		}
-		Globals.blokjew = num2 / (float)Globals.mapbreedte;
-		float num5 = ((tk2dSprite)eentje.GetComponent(typeof(tk2dSprite))).GetBounds().size.x;
-		float num6 = Globals.blokjew / num5;
-		eentje.transform.localScale = new Vector3(num6, num6, 1f);
+		Globals.blokjew = bordwidth / Globals.mapbreedte;
+		float spritebreedte = eentje.GetComponent<tk2dSprite>().GetBounds().size.x;
+		float ratiow = Globals.blokjew / spritebreedte;
+		eentje.transform.localScale = new Vector3(ratiow, ratiow, 1f);
 		if (Globals.blokjesmap.Count > 0)
 		{
-			foreach (GameObject blokjesmap in Globals.blokjesmap)
+			foreach (GameObject obj in Globals.blokjesmap)
 			{
-				Destroy(blokjesmap);
+				Destroy(obj);
 			}
 		}
 		if (Globals.achtergrondblokjesmap.Count > 0)
 		{
-			foreach (GameObject achtergrondblokjesmap in Globals.achtergrondblokjesmap)
+			foreach (GameObject obj in Globals.achtergrondblokjesmap)
 			{
-				Destroy(achtergrondblokjesmap);
+				Destroy(obj);
 			}
 		}
 		Globals.achtergrondblokjesmap.Clear();
 		Globals.spritesmap.Clear();
 		Globals.scriptsmap.Clear();
 		Globals.blokjesmap.Clear();
-		Vector3 position = new Vector3(0f, 0f, 0f);
-		int num7 = 0;
-		int num8 = 0;
-		Vector2 vector = new Vector2(0f, 0f);
-		vector.x = (float)(-Globals.mapbreedte * Globals.blokjew) / 2f + (float)Globals.blokjew / 2f;
-		vector.y = (float)(Globals.mapbreedte * Globals.blokjew) / 2f - (float)Globals.blokjew / 2f;
-		Debug.Log("linkerbordhoek.y " + vector.y + Globals.blokjew / 2);
-		for (num7 = 0; num7 < Globals.mapbreedte * Globals.mapbreedte; num7++)
+		Vector3 pos = new Vector3(0f, 0f, 0f);
+		int i = 0;
+		int j = 0;
+		Vector2 linkerbordhoek = new Vector2(0f, 0f);
+		linkerbordhoek.x = (-Globals.mapbreedte * Globals.blokjew) / 2f + Globals.blokjew / 2f;
+		linkerbordhoek.y = (Globals.mapbreedte * Globals.blokjew) / 2f - Globals.blokjew / 2f;
+		Debug.Log("linkerbordhoek.y " + linkerbordhoek.y + Globals.blokjew / 2);
+		for (i = 0; i < Globals.mapbreedte * Globals.mapbreedte; i++)
 		{
-			position = new Vector3(vector.x + (float)(num7 % Globals.mapbreedte * Globals.blokjew), vector.y - Mathf.FloorToInt(num7 / Globals.mapbreedte) * Globals.blokjew, 10f);
-			clone = (GameObject)Instantiate(eentje, position, transform.rotation);
-			Globals.spritesmap.Add((tk2dSprite)clone.GetComponent(typeof(tk2dSprite)));
-			Globals.scriptsmap.Add((Blokjescript)clone.GetComponent(typeof(Blokjescript)));
+			pos = new Vector3(linkerbordhoek.x + (i % Globals.mapbreedte * Globals.blokjew), linkerbordhoek.y - Mathf.FloorToInt(i / Globals.mapbreedte) * Globals.blokjew, 10f);
+			clone = (GameObject)Instantiate(eentje, pos, transform.rotation);
+			Globals.spritesmap.Add(clone.GetComponent<tk2dSprite>());
+			Globals.scriptsmap.Add(clone.GetComponent<Blokjescript>());
 			clone.collider.enabled = false;
-			((tk2dSprite)clone.GetComponent(typeof(tk2dSprite))).color = new Color(1f, 1f, 1f, 0f);
+			clone.GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
 			Globals.blokjesmap.Add(clone);
 		}
-		eentje_achtergrond.transform.localScale = new Vector3(num6, num6, 1f);
-		Vector2 vector2 = new Vector2(0f, 0f);
-		float num9 = (x - num2) / 2f;
-		float num10 = (y - num2) / 2f;
-		int num11 = (int)Mathf.Round(num9 / (float)Globals.blokjew + 0.5f);
-		int num12 = (int)Mathf.Round(num10 / (float)Globals.blokjew + 0.5f);
-		int num13 = num11 * 2 + Globals.mapbreedte;
-		int num14 = num12 * 2 + Globals.mapbreedte;
-		int num15 = num11;
-		int num16 = num12;
-		int num17 = num13 - num11 - 1;
-		int num18 = num14 - num12 - 1;
-		vector2.x = vector.x - num11 * Globals.blokjew;
-		vector2.y = vector.y + num12 * Globals.blokjew;
-		num8 = 0;
-		while (num8 < num14)
+		eentje_achtergrond.transform.localScale = new Vector3(ratiow, ratiow, 1f);
+		Vector2 achtergrondbordhoek = new Vector2(0f, 0f);
+		float extrawidth = (schermbreedte - bordwidth) / 2f;
+		float extraheight = (schermhoogte - bordwidth) / 2f;
+		int extrawidthaantalblokjes = (int)Mathf.Round(extrawidth / Globals.blokjew + 0.5f);
+		int extraheightaantalblokjes = (int)Mathf.Round(extraheight / Globals.blokjew + 0.5f);
+		int maxi = extrawidthaantalblokjes * 2 + Globals.mapbreedte;
+		int maxj = extraheightaantalblokjes * 2 + Globals.mapbreedte;
+		int startiloop = extrawidthaantalblokjes;
+		int startjloop = extraheightaantalblokjes;
+		int endiloop = maxi - extrawidthaantalblokjes - 1;
+		int endjloop = maxj - extraheightaantalblokjes - 1;
+		achtergrondbordhoek.x = linkerbordhoek.x - extrawidthaantalblokjes * Globals.blokjew;
+		achtergrondbordhoek.y = linkerbordhoek.y + extraheightaantalblokjes * Globals.blokjew;
+		j = 0;
+		while (j < maxj)
 		{
-			for (num7 = 0; num7 < num13; num7++)
+			for (i = 0; i < maxi; i++)
 			{
-				position = new Vector3(vector2.x + num7 * Globals.blokjew, vector2.y - num8 * Globals.blokjew, 12f);
-				if (num7 >= num15 && num8 >= num16 && num7 <= num17 && num8 <= num18)
+				pos = new Vector3(achtergrondbordhoek.x + i * Globals.blokjew, achtergrondbordhoek.y - j * Globals.blokjew, 12f);
+				if (i >= startiloop && j >= startjloop && i <= endiloop && j <= endjloop)
 				{
-					((tk2dSprite)eentje_achtergrond.GetComponent(typeof(tk2dSprite))).SetSprite("platje6 h 180");
-					((tk2dSprite)eentje_achtergrond.GetComponent(typeof(tk2dSprite))).color = new Color(1f, 1f, 1f, 1f);
-					clone = (GameObject)Instantiate(eentje_achtergrond, position, transform.rotation);
+					eentje_achtergrond.GetComponent<tk2dSprite>().SetSprite("platje6 h 180");
+					eentje_achtergrond.GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 1f);
+					clone = (GameObject)Instantiate(eentje_achtergrond, pos, transform.rotation);
 					Globals.achtergrondblokjesmap.Add(clone);
 				}
 			}
-			num8++;
+			j++;
 		}
-		float num20 = balkonder.renderer.bounds.size.y / 2f;
-		Vector3 position2 = balkonder.transform.position;
-		position2.y = (0f - num2) / 2f - num20;
-		balkonder.transform.position = position2;
-		Vector3 position3 = balkboven.transform.position;
-		position3.y = num2 / 2f + num20;
-		balkboven.transform.position = position3;
-		Vector3 position4 = puzzelnummerlabel.transform.position;
-		position4.y = num2 / 2f + (y - num2) * 0.16f;
-		puzzelnummerlabel.transform.position = position4;
-		Vector3 position5 = knoppen.transform.position;
-		position5.y = (0f - num2) / 2f - (y - num2) * 0.27f;
-		knoppen.transform.position = position5;
-		Vector3 position6 = vingertutorial.transform.position;
-		position6.x = (0f - num2) / 2f + (float)Globals.blokjew * 0.7f;
-		vingertutorial.transform.position = position6;
-		Vector3 position7 = vingertutorial.transform.position;
-		position7.y = (0f - num2) / 2f + (float)Globals.blokjew * 0.2f;
-		vingertutorial.transform.position = position7;
-		HutongGames.PlayMaker.FsmVariables.GlobalVariables.GetFsmFloat("bordwidth").Value = num2;
-		HutongGames.PlayMaker.FsmVariables.GlobalVariables.GetFsmFloat("blokjew").Value = (float)Globals.blokjew;
-		HutongGames.PlayMaker.FsmVariables.GlobalVariables.GetFsmVector3("incx").Value = new Vector3((float)Globals.blokjew, 0f, 0f);
+		float helftehoogtebalk = balkonder.renderer.bounds.size.y / 2f;
+		Vector3 bpos = balkonder.transform.position;
+		bpos.y = -bordwidth / 2f - helftehoogtebalk;
+		balkonder.transform.position = bpos;
+		Vector3 bbpos = balkboven.transform.position;
+		bbpos.y = bordwidth / 2f + helftehoogtebalk;
+		balkboven.transform.position = bbpos;
+		Vector3 puzzelnummerlabelpos = puzzelnummerlabel.transform.position;
+		puzzelnummerlabelpos.y = bordwidth / 2f + (schermhoogte - bordwidth) * 0.16f;
+		puzzelnummerlabel.transform.position = puzzelnummerlabelpos;
+		Vector3 knoppenbordpos = knoppen.transform.position;
+		knoppenbordpos.y = -bordwidth / 2f - (schermhoogte - bordwidth) * 0.27f;
+		knoppen.transform.position = knoppenbordpos;
+		Vector3 vingerpos = vingertutorial.transform.position;
+		vingerpos.x = -bordwidth / 2f + Globals.blokjew * 0.7f;
+		vingertutorial.transform.position = vingerpos;
+		Vector3 vingerpos2 = vingertutorial.transform.position;
+		vingerpos2.y = -bordwidth / 2f + Globals.blokjew * 0.2f;
+		vingertutorial.transform.position = vingerpos2;
+		HutongGames.PlayMaker.FsmVariables.GlobalVariables.GetFsmFloat("bordwidth").Value = bordwidth;
+		HutongGames.PlayMaker.FsmVariables.GlobalVariables.GetFsmFloat("blokjew").Value = Globals.blokjew;
+		HutongGames.PlayMaker.FsmVariables.GlobalVariables.GetFsmVector3("incx").Value = new Vector3(Globals.blokjew, 0f, 0f);
 		HutongGames.PlayMaker.FsmVariables.GlobalVariables.GetFsmVector3("decx").Value = new Vector3(-Globals.blokjew, 0f, 0f);
-		HutongGames.PlayMaker.FsmVariables.GlobalVariables.GetFsmVector3("incy").Value = new Vector3(0f, (float)Globals.blokjew, 0f);
+		HutongGames.PlayMaker.FsmVariables.GlobalVariables.GetFsmVector3("incy").Value = new Vector3(0f, Globals.blokjew, 0f);
 		HutongGames.PlayMaker.FsmVariables.GlobalVariables.GetFsmVector3("decy").Value = new Vector3(0f, -Globals.blokjew, 0f);
 		Debug.Log("blokjew " + Globals.blokjew);
 	}
@@ -989,7 +989,7 @@ public partial class tutorial : MonoBehaviour
 				}
 				num2++;
 			}
-			else if (((Blokjescript)Globals.blokjesmap[num3].GetComponent(typeof(Blokjescript))).nummer != num2)
+			else if (Globals.blokjesmap[num3].GetComponent<Blokjescript>().nummer != num2)
 			{
 				break;
 			}
@@ -999,7 +999,7 @@ public partial class tutorial : MonoBehaviour
 		while (num < Globals.spriteslist.Count)
 		{
 			Globals.scriptslist[num].nummer = 0;
-			((Component)Globals.scriptslist[num]).gameObject.collider.enabled = false;
+			Globals.scriptslist[num].gameObject.collider.enabled = false;
 			num++;
 		}
 		num = 1;
@@ -1036,7 +1036,7 @@ public partial class tutorial : MonoBehaviour
 					while (num < Globals.spriteslist.Count)
 					{
 						Globals.scriptslist[num].nummer = 0;
-						((Component)Globals.scriptslist[num]).gameObject.collider.enabled = false;
+						Globals.scriptslist[num].gameObject.collider.enabled = false;
 						num++;
 					}
 					num = blokjescript.id + 1;
@@ -1081,7 +1081,7 @@ public partial class tutorial : MonoBehaviour
 		foreach (GameObject blokjesmap in Globals.blokjesmap)
 		{
 			num2 = puzzel_oplossing[num];
-			if (num2 != ((Blokjescript)blokjesmap.GetComponent(typeof(Blokjescript))).nummer)
+			if (num2 != blokjesmap.GetComponent<Blokjescript>().nummer)
 			{
 				break;
 			}
@@ -1093,7 +1093,7 @@ public partial class tutorial : MonoBehaviour
 		while (num3 < Globals.spriteslist.Count)
 		{
 			Globals.scriptslist[num3].nummer = 0;
-			((Component)Globals.scriptslist[num3]).gameObject.collider.enabled = false;
+			Globals.scriptslist[num3].gameObject.collider.enabled = false;
 			num3++;
 		}
 		num3 = 1;
@@ -1124,7 +1124,7 @@ public partial class tutorial : MonoBehaviour
 					while (num6 < Globals.spriteslist.Count)
 					{
 						Globals.scriptslist[num6].nummer = 0;
-						((Component)Globals.scriptslist[num6]).gameObject.collider.enabled = false;
+						Globals.scriptslist[num6].gameObject.collider.enabled = false;
 						num6++;
 					}
 					num6 = blokjescript.id + 1;
@@ -1157,7 +1157,7 @@ public partial class tutorial : MonoBehaviour
 		}
 	}
 
-	public virtual void ZetIndex(int aantal, int ask2code)
+	public virtual void ZetIndex(int aantal, int asciicode)
 	{
 		char c = puzzelstring[0];
 		for (int i = 0; i < aantal; i++)
@@ -1166,7 +1166,7 @@ public partial class tutorial : MonoBehaviour
 			{
 				c = puzzelstring[index];
 				index++;
-				if (c == ask2code)
+				if (c == asciicode)
 				{
 					break;
 				}
@@ -1187,89 +1187,89 @@ public partial class tutorial : MonoBehaviour
 			connectedlist[j] = false;
 		}
 		Globals.ClearArrays();
-		foreach (Blokjescript scriptsmap in Globals.scriptsmap)
+		foreach (Blokjescript blok in Globals.scriptsmap)
 		{
-			scriptsmap.nummer = 0;
-			scriptsmap.id = 0;
-			scriptsmap.startblokje = false;
-			scriptsmap.Init();
+			blok.nummer = 0;
+			blok.id = 0;
+			blok.startblokje = false;
+			blok.Init();
 		}
 		connected = 0;
 		index = 0;
-		int num = 0;
+		int getal = 0;
 		ZetIndex(puzzeltutorialnummer, 13);
 		if (puzzeltutorialnummer > 0)
 		{
 			index++;
 		}
-		num = GetGetal();
-		Debug.Log("mapbreedte " + num);
-		if (num != Globals.mapbreedte)
+		getal = GetGetal();
+		Debug.Log("mapbreedte " + getal);
+		if (getal != Globals.mapbreedte)
 		{
-			Globals.mapbreedte = num;
-			Debug.Log("getal " + num);
+			Globals.mapbreedte = getal;
+			Debug.Log("getal " + getal);
 			Debug.Log("mapbreedte " + Globals.mapbreedte);
 			Application.LoadLevel("PuzzelScene");
 		}
 		ZetIndex(1, 59);
-		char c = puzzelstring[index];
+		char letter = puzzelstring[index];
 		pteller = 0;
-		while (c != '\r')
+		while (letter != '\r')
 		{
-			c = puzzelstring[index];
-			num = GetGetal();
-			if (num != -2)
+			letter = puzzelstring[index];
+			getal = GetGetal();
+			if (getal != -2)
 			{
-				puzzel[pteller] = num;
+				puzzel[pteller] = getal;
 				pteller++;
 			}
 		}
 		puzzel[pteller] = -1;
 		kleurteller = 1;
-		GameObject gameObject = null;
-		num = puzzel[0];
-		gameObject = Globals.blokjesmap[num];
-		((tk2dSprite)gameObject.GetComponent(typeof(tk2dSprite))).SetSprite(kleurtabel[1]);
-		((tk2dSprite)gameObject.GetComponent(typeof(tk2dSprite))).color = colortabel[kleurteller - 1];
-		((Blokjescript)gameObject.GetComponent(typeof(Blokjescript))).nummer = kleurteller;
-		((Blokjescript)gameObject.GetComponent(typeof(Blokjescript))).startblokje = true;
-		gameObject.collider.enabled = true;
+		GameObject blokje = null;
+		getal = puzzel[0];
+		blokje = Globals.blokjesmap[getal];
+		blokje.GetComponent<tk2dSprite>().SetSprite(kleurtabel[1]);
+		blokje.GetComponent<tk2dSprite>().color = colortabel[kleurteller - 1];
+		blokje.GetComponent<Blokjescript>().nummer = kleurteller;
+		blokje.GetComponent<Blokjescript>().startblokje = true;
+		blokje.collider.enabled = true;
 		for (int k = 0; k < pteller; k++)
 		{
 			if (puzzel[k] != -1)
 			{
 				continue;
 			}
-			num = puzzel[k - 1];
-			gameObject = Globals.blokjesmap[num];
-			((tk2dSprite)gameObject.GetComponent(typeof(tk2dSprite))).SetSprite(kleurtabel[1]);
-			((tk2dSprite)gameObject.GetComponent(typeof(tk2dSprite))).color = colortabel[kleurteller - 1];
-			((Blokjescript)gameObject.GetComponent(typeof(Blokjescript))).nummer = kleurteller;
-			((Blokjescript)gameObject.GetComponent(typeof(Blokjescript))).startblokje = true;
-			gameObject.collider.enabled = true;
+			getal = puzzel[k - 1];
+			blokje = Globals.blokjesmap[getal];
+			blokje.GetComponent<tk2dSprite>().SetSprite(kleurtabel[1]);
+			blokje.GetComponent<tk2dSprite>().color = colortabel[kleurteller - 1];
+			blokje.GetComponent<Blokjescript>().nummer = kleurteller;
+			blokje.GetComponent<Blokjescript>().startblokje = true;
+			blokje.collider.enabled = true;
 			kleurteller++;
-			num = puzzel[k + 1];
-			gameObject = Globals.blokjesmap[num];
-			((tk2dSprite)gameObject.GetComponent(typeof(tk2dSprite))).SetSprite(kleurtabel[1]);
-			((tk2dSprite)gameObject.GetComponent(typeof(tk2dSprite))).color = colortabel[kleurteller - 1];
-			((Blokjescript)gameObject.GetComponent(typeof(Blokjescript))).nummer = kleurteller;
-			((Blokjescript)gameObject.GetComponent(typeof(Blokjescript))).startblokje = true;
-			gameObject.collider.enabled = true;
+			getal = puzzel[k + 1];
+			blokje = Globals.blokjesmap[getal];
+			blokje.GetComponent<tk2dSprite>().SetSprite(kleurtabel[1]);
+			blokje.GetComponent<tk2dSprite>().color = colortabel[kleurteller - 1];
+			blokje.GetComponent<Blokjescript>().nummer = kleurteller;
+			blokje.GetComponent<Blokjescript>().startblokje = true;
+			blokje.collider.enabled = true;
 		}
-		num = puzzel[pteller - 2];
-		gameObject = Globals.blokjesmap[num];
-		((tk2dSprite)gameObject.GetComponent(typeof(tk2dSprite))).SetSprite(kleurtabel[1]);
-		((tk2dSprite)gameObject.GetComponent(typeof(tk2dSprite))).color = colortabel[kleurteller - 1];
-		((Blokjescript)gameObject.GetComponent(typeof(Blokjescript))).nummer = kleurteller;
-		((Blokjescript)gameObject.GetComponent(typeof(Blokjescript))).startblokje = true;
-		gameObject.collider.enabled = true;
+		getal = puzzel[pteller - 2];
+		blokje = Globals.blokjesmap[getal];
+		blokje.GetComponent<tk2dSprite>().SetSprite(kleurtabel[1]);
+		blokje.GetComponent<tk2dSprite>().color = colortabel[kleurteller - 1];
+		blokje.GetComponent<Blokjescript>().nummer = kleurteller;
+		blokje.GetComponent<Blokjescript>().startblokje = true;
+		blokje.collider.enabled = true;
 		minimummoves = kleurteller;
 		puzzel[pteller - 1] = -1;
-		foreach (Blokjescript scriptsmap2 in Globals.scriptsmap)
+		foreach (Blokjescript blok in Globals.scriptsmap)
 		{
-			if (scriptsmap2.startblokje)
+			if (blok.startblokje)
 			{
-				scriptsmap2.SetSchaduwen();
+				blok.SetSchaduwen();
 			}
 		}
 		aantalhintslabel.text = aantalhints.ToString();
@@ -1393,14 +1393,14 @@ public partial class tutorial : MonoBehaviour
 
 	public virtual void SetVingerPos(Vector3 pos)
 	{
-		float num = pos.x * (float)Globals.blokjew;
-		Vector3 position = vingertutorial.transform.position;
-		position.x = num;
-		vingertutorial.transform.position = position;
-		float num3 = pos.y * (float)Globals.blokjew;
-		Vector3 position4 = vingertutorial.transform.position;
-		position4.y = num3;
-		vingertutorial.transform.position = position4;
+		float vingerx = pos.x * Globals.blokjew;
+		Vector3 vingerpos = vingertutorial.transform.position;
+		vingerpos.x = vingerx;
+		vingertutorial.transform.position = vingerpos;
+		float vingery = pos.y * Globals.blokjew;
+		Vector3 vingerpos2 = vingertutorial.transform.position;
+		vingerpos2.y = vingery;
+		vingertutorial.transform.position = vingerpos2;
 	}
 
 	public virtual void SetBlokjeStartTutorial(Vector3 info)
@@ -1537,14 +1537,14 @@ public partial class tutorial : MonoBehaviour
 
 	public virtual void JoinBlokjes()
 	{
-		float num = 0f;
-		float num2 = 0.2f / (float)Globals.scriptslist.Count;
-		foreach (Blokjescript scripts in Globals.scriptslist)
+		float startbijtellen = 0f;
+		float schaalfactor = 0.2f / Globals.scriptslist.Count;
+		foreach (Blokjescript bj in Globals.scriptslist)
 		{
-			scripts.Animeer(num, 2f);
-			num += num2;
+			bj.Animeer(startbijtellen, 2f);
+			startbijtellen += schaalfactor;
 		}
-		blokjescript.Animeer(num, 2f);
+		blokjescript.Animeer(startbijtellen, 2f);
 	}
 
 	public virtual void ResetBlokjes()
