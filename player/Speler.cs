@@ -241,7 +241,7 @@ public static class Speler
 		StringBuilder uit = new StringBuilder("scene " + Application.loadedLevelName + "\n");
 		foreach (GameObject g in GameObject.alle)
 		{
-			if (!g.activeInHierarchy || g.collider == null || !g.collider.enabled || g.layer == 8) continue;
+			if (!g.activeInHierarchy || g.collider == null || !g.collider.enabled || g.layer == LayerMask.NameToLayer("blokjes")) continue;
 			Vector2 s = Scherm(g.transform.position);
 			if (s.x < 0 || s.y < 0 || s.x > Screen.width || s.y > Screen.height) continue;
 			Transform label = g.transform.Find("label") ?? g.transform.Find("Label");

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-// the rules that the jobs rest on
+// the rules that play rests on
 public class Rules
 {
 	[Fact]

@@ -40,7 +40,7 @@ public class Globals
 
 	static Globals()
 	{
-		for (int i = 0; i < 17; i++)
+		for (int i = 0; i < spriteslijsten.Length; i++)
 		{
 			spriteslijsten[i] = new List<tk2dSprite>();
 			scriptslijsten[i] = new List<Blokjescript>();
@@ -56,7 +56,7 @@ public class Globals
 
 	public static void ClearArrays()
 	{
-		for (int i = 0; i < 17; i++)
+		for (int i = 0; i < spriteslijsten.Length; i++)
 		{
 			spriteslijsten[i].Clear();
 			scriptslijsten[i].Clear();
