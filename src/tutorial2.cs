@@ -1371,7 +1371,7 @@ public partial class tutorial2 : MonoBehaviour {
 								(blokje.GetComponent(typeof(tk2dSprite)) as tk2dSprite).color = colortabel[kleurteller - 1];
 								(blokje.GetComponent(typeof(Blokjescript)) as Blokjescript).nummer = kleurteller;
 								(blokje.GetComponent(typeof(Blokjescript)) as Blokjescript).startblokje = true;
-							(blokje as GameObject).collider.enabled = true;
+							blokje.collider.enabled = true;
 							
 							
 							
@@ -1386,7 +1386,7 @@ public partial class tutorial2 : MonoBehaviour {
 								(blokje.GetComponent(typeof(tk2dSprite)) as tk2dSprite).color = colortabel[kleurteller - 1];
 								(blokje.GetComponent(typeof(Blokjescript)) as Blokjescript).nummer = kleurteller;
 								(blokje.GetComponent(typeof(Blokjescript)) as Blokjescript).startblokje = true;
-							(blokje as GameObject).collider.enabled = true;
+							blokje.collider.enabled = true;
 							kleurteller++;
 				getal = puzzel[i+1];
 				blokje = Globals.blokjesmap[getal];
@@ -1394,7 +1394,7 @@ public partial class tutorial2 : MonoBehaviour {
 								(blokje.GetComponent(typeof(tk2dSprite)) as tk2dSprite).color = colortabel[kleurteller - 1];
 								(blokje.GetComponent(typeof(Blokjescript)) as Blokjescript).nummer = kleurteller;
 								(blokje.GetComponent(typeof(Blokjescript)) as Blokjescript).startblokje = true;
-							(blokje as GameObject).collider.enabled = true;
+							blokje.collider.enabled = true;
 				
 			}
 			getal = puzzel[pteller-2];
@@ -1403,7 +1403,7 @@ public partial class tutorial2 : MonoBehaviour {
 								(blokje.GetComponent(typeof(tk2dSprite)) as tk2dSprite).color = colortabel[kleurteller - 1];
 								(blokje.GetComponent(typeof(Blokjescript)) as Blokjescript).nummer = kleurteller;
 								(blokje.GetComponent(typeof(Blokjescript)) as Blokjescript).startblokje = true;
-								(blokje as GameObject).collider.enabled = true;
+								blokje.collider.enabled = true;
 			minimummoves = kleurteller;
 			puzzel[pteller-1] = -1;
 		foreach(Blokjescript blok in Globals.scriptsmap)

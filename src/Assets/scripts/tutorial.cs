@@ -641,9 +641,9 @@ public partial class tutorial : MonoBehaviour
 		if (num == kleurteller)
 		{
 			num = 0;
-			foreach (Blokjescript scriptsmap in Globals.scriptsmap)
+			foreach (Blokjescript blokje in Globals.scriptsmap)
 			{
-				if (scriptsmap.nummer > 0)
+				if (blokje.nummer > 0)
 				{
 					num++;
 				}
@@ -653,15 +653,15 @@ public partial class tutorial : MonoBehaviour
 				audio.PlayOneShot(halfopgelostgeluid);
 				puzzelnummerlabel.text = "FILL BOARD";
 				puzzelnummerlabel.Commit();
-				foreach (tk2dSprite spritem in Globals.spriteslist)
+				foreach (tk2dSprite sprite in Globals.spriteslist)
 				{
-					spritem.color = new Color(1f, 1f, 1f, 1f);
+					sprite.color = new Color(1f, 1f, 1f, 1f);
 				}
-				foreach (Blokjescript scriptsmap2 in Globals.scriptsmap)
+				foreach (Blokjescript blokje in Globals.scriptsmap)
 				{
-					if (scriptsmap2.nummer == 0)
+					if (blokje.nummer == 0)
 					{
-						scriptsmap2.Animeer(0f, 5f);
+						blokje.Animeer(0f, 5f);
 					}
 				}
 			}
@@ -694,9 +694,9 @@ public partial class tutorial : MonoBehaviour
 				eindonderlabel.text = "PUZZLE SOLVED\nIN " + (aantalmoves + 1).ToString() + " MOVES";
 				eindonderlabel.Commit();
 				Globals.SaveRecords();
-				foreach (tk2dSprite spritem2 in Globals.spriteslist)
+				foreach (tk2dSprite sprite in Globals.spriteslist)
 				{
-					spritem2.color = new Color(1f, 1f, 1f, 1f);
+					sprite.color = new Color(1f, 1f, 1f, 1f);
 				}
 				num2 = 0f;
 				num3 = 0.8f / Globals.scriptsmap.Count;
@@ -734,9 +734,9 @@ public partial class tutorial : MonoBehaviour
 			aantalmoves++;
 			num2 = 0f;
 			num3 = 0.2f / Globals.scriptslist.Count;
-			foreach (Blokjescript scripts in Globals.scriptslist)
+			foreach (Blokjescript bj in Globals.scriptslist)
 			{
-				scripts.Animeer(num2, 2f);
+				bj.Animeer(num2, 2f);
 				num2 += num3;
 			}
 			blokjescript.Animeer(num2, 2f);
@@ -1078,10 +1078,10 @@ public partial class tutorial : MonoBehaviour
 	{
 		int num = 0;
 		int num2 = 9999;
-		foreach (GameObject blokjesmap in Globals.blokjesmap)
+		foreach (GameObject obj in Globals.blokjesmap)
 		{
 			num2 = puzzel_oplossing[num];
-			if (num2 != blokjesmap.GetComponent<Blokjescript>().nummer)
+			if (num2 != obj.GetComponent<Blokjescript>().nummer)
 			{
 				break;
 			}
