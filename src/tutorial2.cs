@@ -1341,7 +1341,7 @@ public partial class tutorial2 : MonoBehaviour {
 			print("mapbreedte "+Globals.mapbreedte);
 			
 			Application.LoadLevel("PuzzelScene2");
-			
+			return;
 		}
 		
 		ZetIndex(1,59);
@@ -1476,6 +1476,7 @@ public partial class tutorial2 : MonoBehaviour {
 	
 	public IEnumerator OpenFacebookPage()
 	{
+	    leftapp = false;
 	    Application.OpenURL("fb://page/100000000000000");
 	    yield return new WaitForSeconds(2);
 	    if(!leftapp){

@@ -1615,6 +1615,7 @@ public partial class GameManager2 : MonoBehaviour
 			Debug.Log("getal " + getal);
 			Debug.Log("mapbreedte " + Globals.mapbreedte);
 			Application.LoadLevel("PuzzelScene2");
+			return;
 		}
 		ZetIndex(1, 59);
 		char letter = puzzelstring[index];
@@ -1751,6 +1752,7 @@ public partial class GameManager2 : MonoBehaviour
 
 	public virtual IEnumerator OpenFacebookPage()
 	{
+		leftapp = false;
 		Application.OpenURL("fb://page/0000000000000000");
 		yield return new WaitForSeconds(2f);
 		if (leftapp)

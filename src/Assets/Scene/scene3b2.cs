@@ -227,6 +227,7 @@ public class scene3b2:MonoBehaviour
 
 		}	
 		touch=false;
+		hit.collider.transform.localScale=scale;
 		
 
 
@@ -237,7 +238,6 @@ public class scene3b2:MonoBehaviour
 			if(scrollsnelheid < 10)scrollsnelheid = 10;
 			scroll=true;
 		}
-		else scroll=false;
         print("blokjew "+Globals.blokjew);
 		if(dc > Globals.blokjew)//naar rechts achterwaards
 		{
@@ -255,7 +255,7 @@ public class scene3b2:MonoBehaviour
 				witscrollbolletje.transform.position = bolpos;
 			}
 		}
-		if(dc < -bordwidth/4)
+		if(dc < -Globals.blokjew)
 		{
 			float bolx = witscrollbolletje.transform.position.x-afstand;
 			Vector3 bolpos=witscrollbolletje.transform.position;

@@ -430,7 +430,7 @@ public class scene2b : MonoBehaviour
 			{
 				
 				
-				if(hit.collider.gameObject.layer == LayerMask.NameToLayer ("menuknoppen")) hit.collider.transform.localScale = scale;
+				if(hit.collider.gameObject.layer == LayerMask.NameToLayer ("knoppen")) hit.collider.transform.localScale = scale;
 				
 				touchknop = false;
 				
@@ -840,6 +840,7 @@ public class scene2b : MonoBehaviour
 
 	  IEnumerator OpenFacebookPage()
 	    {
+	    	leftapp = false;
 	    	Application.OpenURL("fb://page/0000000000000000");
 	        yield return new WaitForSeconds(2);
 			if(leftapp) leftapp = false;

@@ -158,13 +158,13 @@ public class scene3b : MonoBehaviour {
 		}
 
 		touch=false;
+		hit.collider.transform.localScale=scale;
 		//kijken in welke richting er gescrot is en in die richting de camera naar een nieuwe positie bewegen
 		if (dcamerax <-0.2f || dcamerax >0.2f ){
 				scrollsnelheid=Mathf.Abs(dx*30);
 				if (!(scrollsnelheid>=10)) scrollsnelheid=10;
 				scroll=true;
 		}
-		else scroll=false;
 		// kijken welk schermpje het meest zichtbaar is en scrollballetje inkleuren.
 		Debug.Log("blokjew "+Globals.blokjew);
 		Vector3 bolpos;
@@ -180,7 +180,7 @@ public class scene3b : MonoBehaviour {
 				witscrollbolletje.transform.position = bolpos;
 			}
 		}
-		if (dcamerax < -bordwidth/4){
+		if (dcamerax < -Globals.blokjew){
 			bolpos = witscrollbolletje.transform.position;
 			bolpos.x -= afstand;
 			witscrollbolletje.transform.position = bolpos;
